@@ -214,7 +214,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             }
             // A cost centre is read only when the caller registers its prefix and the row has that
             // prefix's id column; otherwise m_CostCenter keeps its earlier value.
-            if (columns.TryGetValue(CostCenter.ColumnsPrefixKey, out string costcenterColumnsPrefix)
+            if (columns.TryGetValue(KDFAppServices.CostCenter.ColumnsPrefixKey, out string costcenterColumnsPrefix)
                 && fields.Contains(costcenterColumnsPrefix + "id"))
             {
                 // Assigned before Read so the employee holds the instance even while it is being

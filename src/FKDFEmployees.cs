@@ -466,7 +466,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                         case EEmployeeType.All:
                             // All keeps archived, contract, cooperating and planned employees out,
                             // whatever etat holds.
-                            archiv = etat = cywil = plan = coop = false;
+                            archiv = cywil = plan = coop = false;
                             break;
                         default:
                             break;

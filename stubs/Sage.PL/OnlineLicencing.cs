@@ -15,7 +15,7 @@ namespace Sage.PL.OnlineLicencing.Interfaces
 	public class Functionality
 	{
 		public string Code { get; set; }
-		public int UseLimit { get; set; }
+		public int? UseLimit { get; set; }
 	}
 
 	public interface IFunctionalitiesService

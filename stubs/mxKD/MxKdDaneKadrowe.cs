@@ -103,11 +103,6 @@ namespace mxKD
 			get { return Element(Index); }
 		}
 
-		public new void UstawWarunki(string pVal)
-		{
-			base.UstawWarunki(pVal);
-		}
-
 		/// <summary>
 		/// Allows changing values that start in a closed settlement period.
 		/// </summary>

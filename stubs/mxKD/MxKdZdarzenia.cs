@@ -152,11 +152,12 @@ namespace mxKD
 				m_Firma.Blad("Zdarzenie o podanym identyfikatorze już istnieje.");
 				return null;
 			}
-			// An absence may not overlap another absence of the employee that is still in force.
-			if (d.Nieobecnosc && hrStatus != HR_ODRZUCONE && hrStatus != HR_ANULOWANE)
+			// An absence may not overlap another absence of the employee that is still in force
+			// (plans do not count).
+			if (d.Nieobecnosc && (d.Flagi3 & MxKdDefinicjaZdarzenia.F_EV_HR_PLAN) == 0 && hrStatus != HR_ODRZUCONE && hrStatus != HR_ANULOWANE)
 			{
 				DataTable kol = m_Firma.Czytaj("select e.data_poc, e.data_kon, d.nazwa from " + MxKdFirma.T("INST_ZDARZEN") + " e join " + MxKdFirma.T("DEF_ZDARZEN") + " d on d.id = e.zdarzenie" +
-				                               " where e.kalendarz = @p0 and e.nieobecnosc >= 1 and coalesce(e.hrid, 0) not in (4, 5) and e.data_poc <= @p1 and e.data_kon >= @p2" +
+				                               " where e.kalendarz = @p0 and e.nieobecnosc >= 1 and (e.flagi3 & 128) = 0 and coalesce(e.hrid, 0) not in (4, 5) and e.data_poc <= @p1 and e.data_kon >= @p2" +
 				                               (godzinowe ? " and e.nieobecnosc = 1" : ""), m_Pracownik.IdPracownika, @do.Date, od.Date);
 				if (kol.Rows.Count > 0)
 				{
@@ -350,12 +351,13 @@ namespace mxKD
 				m_Firma.Blad("Zdarzenie nie jest planem nieobecności.");
 				return Guid.Empty;
 			}
-			// The plan goes first, so that it does not collide with the absence replacing it.
-			Usun();
 			MxKdZdarzenie nowe = cel.RodzajZdarzenia == MxKdRodzajZdarzenia.MxKdZdarzenieCzasPracy
 				? m_Zdarzenia.get_HrNoweZdarzenieGodz(cel, DataOd, DataDo, 0, HrStatus, Guid)
 				: m_Zdarzenia.get_HrNoweZdarzenie(cel, DataOd, DataDo, 0, HrStatus, Guid);
-			return nowe == null ? Guid.Empty : nowe.Guid;
+			if (nowe == null)
+				return Guid.Empty;
+			Usun();
+			return nowe.Guid;
 		}
 
 		internal void Usun()

@@ -70,8 +70,6 @@ namespace Symfonia.Common.Application
 				return res.Add(new SCTException("Aplikacja jest już uruchomiona w tej sesji."));
 			try
 			{
-				Defs.ApplicationInfo.Info.ApplicationId = id;
-				Defs.ApplicationInfo.Info.ConfigId = configId;
 				Defs.ApplicationInfo.Info.ApplicationShortName = productInfoName;
 				Assembly entry = Assembly.GetEntryAssembly();
 				var copyright = entry == null ? null : (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(entry, typeof(AssemblyCopyrightAttribute));
@@ -84,18 +82,6 @@ namespace Symfonia.Common.Application
 			{
 				res.Add(ex);
 			}
-			return res;
-		}
-
-		/// <summary>
-		/// Kończy pracę aplikacji w bieżącej sesji (po zamknięciu firmy).
-		/// </summary>
-		public static IResult ExitInstance()
-		{
-			CResult res = CResult.New("FApplication.ExitInstance");
-			if (State >= ApplicationState.Entered)
-				return res.Add(new SCTException("Najpierw trzeba zamknąć firmę."));
-			State = ApplicationState.Closed;
 			return res;
 		}
 

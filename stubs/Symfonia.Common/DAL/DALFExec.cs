@@ -417,6 +417,9 @@ namespace Symfonia.Common.DAL
 					return result;
 				}
 				NpgsqlCommand cmd = NewCommand(out owned);
+				// Poza TransScope wiersze tabeli zapisują się we własnej transakcji
+				NpgsqlTransaction own = owned != null ? owned.BeginTransaction() : null;
+				cmd.Transaction = own ?? cmd.Transaction;
 				foreach (DataRow row in rows)
 				{
 					cmd.Parameters.Clear();
@@ -449,6 +452,10 @@ namespace Symfonia.Common.DAL
 							result.RecordsAffected += cmd.ExecuteNonQuery();
 						}
 					}
+				}
+				if (own != null)
+				{
+					own.Commit();
 				}
 				foreach (DataRow row in rows)
 				{

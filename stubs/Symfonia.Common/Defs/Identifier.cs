@@ -19,7 +19,6 @@ namespace Symfonia.Common.Defs
 		int IntId { get; set; }
 		Guid GuidId { get; set; }
 		IdentifierKind Kind { get; }
-		bool IsEmpty { get; }
 	}
 
 	[Serializable]
@@ -42,8 +41,6 @@ namespace Symfonia.Common.Defs
 			IntId = intId;
 			GuidId = guidId;
 		}
-
-		public CIdentifier(string guidId) : this(new Guid(guidId)) { }
 
 		public CIdentifier(IIdentifier source)
 		{
@@ -71,8 +68,6 @@ namespace Symfonia.Common.Defs
 			}
 		}
 
-		public bool IsEmpty => Kind == IdentifierKind.empty;
-
 		public static bool IsNullOrEmpty(IIdentifier id)
 		{
 			return id == null || id.Kind == IdentifierKind.empty;
@@ -92,11 +87,12 @@ namespace Symfonia.Common.Defs
 		}
 
 		/// <summary>
-		/// Skrót tylko z Guida, gdy ustawiony, bo po Guidzie porównuje się w pierwszej kolejności.
+		/// Stały skrót: identyfikator z samą liczbą lub samym Guidem jest równy pełnemu, więc skrót
+		/// nie może zależeć od żadnej części (słowniki porównują wtedy przez Equals).
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return GuidId != Guid.Empty ? GuidId.GetHashCode() : IntId.GetHashCode();
+			return 0;
 		}
 
 		public int CompareTo(IIdentifier other)

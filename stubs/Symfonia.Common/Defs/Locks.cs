@@ -21,11 +21,6 @@ namespace Symfonia.Common.Defs
 			get { lock (this) return m_State; }
 			set { lock (this) m_State = value; }
 		}
-
-		public override string ToString()
-		{
-			return Convert.ToString(m_State);
-		}
 	}
 
 	public class BoolLock : ObjectLock<bool>
@@ -53,8 +48,6 @@ namespace Symfonia.Common.Defs
 				Monitor.Enter(target);
 			m_Target = target;
 		}
-
-		public bool Taken => m_Target != null;
 
 		public void Dispose()
 		{

@@ -26,8 +26,6 @@ namespace Symfonia.Common.Defs
 		/// </summary>
 		public static event RegisterCountersEventHandler RegisterCountersEvent;
 
-		public static bool Initialized => s_Initialized > 0;
-
 		/// <summary>
 		/// Liczy wywołania; przy pierwszym prosi subskrybentów o rejestrację operacji.
 		/// </summary>
@@ -87,15 +85,6 @@ namespace Symfonia.Common.Defs
 				c.Total += DateTime.Now - start;
 			}
 			return res;
-		}
-
-		public static OperationCounter GetCounter(string name)
-		{
-			lock (s_Counters)
-			{
-				OperationCounter c;
-				return s_Counters.TryGetValue(name, out c) ? c : null;
-			}
 		}
 	}
 }

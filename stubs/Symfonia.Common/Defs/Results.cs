@@ -24,14 +24,33 @@ namespace Symfonia.Common.Defs
 
 	public class CResult : IResult
 	{
-		private readonly List<Exception> m_Errors = new List<Exception>();
-		private readonly List<Exception> m_Warnings = new List<Exception>();
-		private readonly List<string> m_Infos = new List<string>();
-		private readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+		private readonly List<Exception> m_Errors;
+		private readonly List<Exception> m_Warnings;
+		private readonly List<string> m_Infos;
+		private readonly Dictionary<string, object> m_Values;
+		private readonly bool? m_Checked;
 
 		public CResult(string name)
 		{
 			Name = name;
+			m_Errors = new List<Exception>();
+			m_Warnings = new List<Exception>();
+			m_Infos = new List<string>();
+			m_Values = new Dictionary<string, object>();
+		}
+
+		/// <summary>
+		/// Widok wyniku owner po Check: te same błędy i wartości, ale jako bool mówi, czy
+		/// sprawdzony wynik był bez błędów.
+		/// </summary>
+		private CResult(CResult owner, bool checkedOk)
+		{
+			Name = owner.Name;
+			m_Errors = owner.m_Errors;
+			m_Warnings = owner.m_Warnings;
+			m_Infos = owner.m_Infos;
+			m_Values = owner.m_Values;
+			m_Checked = checkedOk;
 		}
 
 		public static CResult New(string name)
@@ -55,19 +74,19 @@ namespace Symfonia.Common.Defs
 		}
 
 		/// <summary>
-		/// Dołącza błędy, ostrzeżenia, informacje i wartości innego wyniku; zwraca ten wynik
-		/// (jako bool: czy nadal bez błędów).
+		/// Dołącza błędy, ostrzeżenia, informacje i wartości innego wyniku. Zwraca ten wynik, który
+		/// jako bool mówi, czy dołączony wynik był bez błędów.
 		/// </summary>
 		public CResult Check(IResult other)
 		{
-			if (other == null || ReferenceEquals(other, this))
-				return this;
+			if (other == null || other.Values == m_Values)
+				return new CResult(this, other == null || !other.Error);
 			m_Errors.AddRange(other.Errors);
 			m_Warnings.AddRange(other.Warnings);
 			m_Infos.AddRange(other.Infos);
 			foreach (var kv in other.Values)
 				m_Values[kv.Key] = kv.Value;
-			return this;
+			return new CResult(this, !other.Error);
 		}
 
 		/// <summary>
@@ -75,9 +94,9 @@ namespace Symfonia.Common.Defs
 		/// </summary>
 		public CResult CheckAndVerify(IResult other)
 		{
-			Check(other);
+			CResult r = Check(other);
 			Verify(this);
-			return this;
+			return r;
 		}
 
 		public CResult Add(Exception ex)
@@ -85,7 +104,10 @@ namespace Symfonia.Common.Defs
 			var re = ex as BadResultException;
 			// A result thrown by Verify is merged; the result that threw it is not added again.
 			if (re != null)
-				return Check(re.Result);
+			{
+				Check(re.Result);
+				return this;
+			}
 			if (ex is SCTWarning)
 				m_Warnings.Add(ex);
 			else if (ex != null)
@@ -95,7 +117,8 @@ namespace Symfonia.Common.Defs
 
 		public CResult Add(IResult other)
 		{
-			return Check(other);
+			Check(other);
+			return this;
 		}
 
 		public CResult Add(string key, object value)
@@ -130,14 +153,9 @@ namespace Symfonia.Common.Defs
 				throw new BadResultException(result);
 		}
 
-		public void Verify()
-		{
-			Verify(this);
-		}
-
 		public static implicit operator bool(CResult r)
 		{
-			return r != null && !r.Error;
+			return r != null && (r.m_Checked ?? !r.Error);
 		}
 
 		public override string ToString()
@@ -162,13 +180,9 @@ namespace Symfonia.Common.Defs
 	[Serializable]
 	public class SCTException : Exception
 	{
-		public SCTException() { }
-
 		public SCTException(string message, params object[] p) : base(SCTUtility.FormatString(message, p)) { }
 
 		public SCTException(string message, Exception inner) : base(message, inner) { }
-
-		public SCTException(Exception inner, string message, params object[] p) : base(SCTUtility.FormatString(message, p), inner) { }
 	}
 
 	/// <summary>

@@ -43,8 +43,6 @@ namespace Symfonia.Common.Defs
 
 		public string ApplicationShortName { get; set; }
 		public string ApplicationCopyright { get; set; }
-		public string ApplicationId { get; set; }
-		public string ConfigId { get; set; }
 	}
 }
 

@@ -13,19 +13,15 @@ namespace Symfonia.Common.Defs
 	{
 		private readonly Dictionary<string, object> m_Data = new Dictionary<string, object>();
 
-		internal CSession(string sessionId, string name, bool allowGUI)
+		internal CSession(string sessionId, bool allowGUI)
 		{
 			SessionId = sessionId;
-			Name = name;
 			AllowGUI = allowGUI;
 			OwnerTag = Guid.NewGuid().ToString("N");
-			Opened = DateTime.Now;
 		}
 
 		public string SessionId { get; }
-		public string Name { get; }
 		public bool AllowGUI { get; }
-		public DateTime Opened { get; }
 		internal string OwnerTag { get; }
 		public bool IsOpen { get; internal set; } = true;
 
@@ -95,28 +91,6 @@ namespace Symfonia.Common.Defs
 			}
 			return res;
 		}
-
-		public IResult DecryptAES256(ref string text)
-		{
-			CResult res = CResult.New("DecryptAES256");
-			try
-			{
-				using (Aes aes = Aes.Create())
-				{
-					byte[] all = Convert.FromBase64String(text);
-					byte[] iv = new byte[16];
-					Array.Copy(all, iv, 16);
-					aes.Key = Key;
-					aes.IV = iv;
-					text = Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(all, 16, all.Length - 16));
-				}
-			}
-			catch (Exception ex)
-			{
-				res.Add(ex);
-			}
-			return res;
-		}
 	}
 
 	public static class FCommonServer
@@ -164,22 +138,6 @@ namespace Symfonia.Common.Defs
 		}
 
 		/// <summary>
-		/// Otwarte sesje w kolejności otwarcia.
-		/// </summary>
-		public static IList<CSession> OpenedSessions
-		{
-			get
-			{
-				lock (s_Lock)
-				{
-					var l = new List<CSession>(s_Sessions.Values);
-					l.Sort((a, b) => a.Opened.CompareTo(b.Opened));
-					return l;
-				}
-			}
-		}
-
-		/// <summary>
 		/// Otwiera sesję i czyni ją bieżącą dla wątku. Identyfikatorem jest nazwa, a gdy jest zajęta -
 		/// nazwa z kolejnym numerem. ownerTag trzeba podać przy zamykaniu.
 		/// </summary>
@@ -195,7 +153,7 @@ namespace Symfonia.Common.Defs
 				string id = sessionName;
 				for (int i = 2; s_Sessions.ContainsKey(id); i++)
 					id = sessionName + " #" + i;
-				session = new CSession(id, sessionName, allowGUI);
+				session = new CSession(id, allowGUI);
 				s_Sessions.Add(id, session);
 			}
 			t_Current = session;
@@ -238,14 +196,6 @@ namespace Symfonia.Common.Defs
 			if (DefaultSessionName == sessionId)
 				DefaultSessionName = null;
 			return res;
-		}
-
-		/// <summary>
-		/// Ustawia sesję bieżącą wątku (null - powrót do domyślnej).
-		/// </summary>
-		public static void SetCurrentSession(CSession session)
-		{
-			t_Current = session;
 		}
 
 		/// <summary>

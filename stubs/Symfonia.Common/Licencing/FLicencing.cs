@@ -86,12 +86,6 @@ namespace Symfonia.Common.Licencing
 				s_Registrations.Remove(prefix);
 			return res;
 		}
-
-		public static bool IsRegistered(string prefix)
-		{
-			lock (s_Registrations)
-				return prefix != null && s_Registrations.ContainsKey(prefix);
-		}
 	}
 
 	/// <summary>

@@ -191,22 +191,6 @@ namespace Symfonia.Common.StructTree.Struct
 			return result;
 		}
 
-		public static IResult GetElement(IIdentifier id, out IElement element)
-		{
-			var result = CResult.New("FElements.GetElement");
-			element = null;
-			try
-			{
-				if (!CIdentifier.IsNullOrEmpty(id))
-					element = One("(e.id = @p0 or e.guid = @p1)", id.IntId, id.GuidId);
-			}
-			catch (Exception ex)
-			{
-				result.Add(ex);
-			}
-			return result;
-		}
-
 		/// <summary>
 		/// Element danego rodzaju o danym skrócie; null, gdy go nie ma.
 		/// </summary>

@@ -20,11 +20,9 @@ namespace Symfonia.Common.Subjects
 		{
 			DataSetName = "DSSubjects";
 			Tables.Add(new EmployeesDataTable());
-			Tables.Add(new PersonsDataTable());
 		}
 
 		public EmployeesDataTable Employees => (EmployeesDataTable)Tables["employees"];
-		public PersonsDataTable Persons => (PersonsDataTable)Tables["persons"];
 
 		[Serializable]
 		[DALExtendedProp(Namespace = Db.Schema)]
@@ -42,28 +40,6 @@ namespace Symfonia.Common.Subjects
 			public DataColumn IdColumn => Columns["id"];
 			public DataColumn GuidColumn => Columns["guid"];
 			public DataColumn PersonGuidColumn => Columns["personguid"];
-		}
-
-		[Serializable]
-		[DALExtendedProp(Namespace = Db.Schema)]
-		public class PersonsDataTable : DataTable
-		{
-			public PersonsDataTable() : base("persons")
-			{
-				PrimaryKey = new[] { Columns.Add("id", typeof(int)) };
-				Columns.Add("guid", typeof(Guid));
-				Columns.Add("firstname", typeof(string));
-				Columns.Add("surname", typeof(string));
-				Columns.Add("birthdate", typeof(DateTime));
-			}
-
-			protected override DataTable CreateInstance() => new PersonsDataTable();
-
-			public DataColumn IdColumn => Columns["id"];
-			public DataColumn GuidColumn => Columns["guid"];
-			public DataColumn FirstnameColumn => Columns["firstname"];
-			public DataColumn SurnameColumn => Columns["surname"];
-			public DataColumn BirthDateColumn => Columns["birthdate"];
 		}
 	}
 }

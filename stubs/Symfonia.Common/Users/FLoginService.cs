@@ -59,8 +59,6 @@ namespace Symfonia.Common.Users
 			return Data.UserId != null;
 		}
 
-		public static string CurrentUserName => Data.UserName;
-
 		public static IResult GetCurrentUserId(out IIdentifier userId)
 		{
 			CResult res = CResult.New("FLoginService.GetCurrentUserId");

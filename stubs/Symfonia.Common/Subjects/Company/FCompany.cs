@@ -12,7 +12,6 @@ namespace Symfonia.Common.Subjects.Company
 		internal class CompanyData
 		{
 			public IConfiguredDatabaseInfo Database;
-			public IIdentifier ModuleId;
 		}
 
 		private static readonly object s_Lock = new object();
@@ -24,8 +23,6 @@ namespace Symfonia.Common.Subjects.Company
 		/// Baza firmy otwartej w bieżącej sesji albo null.
 		/// </summary>
 		public static IConfiguredDatabaseInfo Database => Data.Database;
-
-		public static IIdentifier ModuleId => Data.ModuleId;
 
 		public static bool IsOpened => Data.Database != null;
 
@@ -53,7 +50,6 @@ namespace Symfonia.Common.Subjects.Company
 					return res;
 				loggedOn = true;
 				Data.Database = database;
-				Data.ModuleId = moduleId;
 				FApplication.State = ApplicationState.FirmLoggedOn;
 				if (!res.Check(FApplication.RaiseFirmLoggedOn()))
 					return res;
@@ -70,7 +66,6 @@ namespace Symfonia.Common.Subjects.Company
 					if (FApplication.State == ApplicationState.FirmLoggedOn)
 						FApplication.State = ApplicationState.Prepared;
 					Data.Database = null;
-					Data.ModuleId = null;
 					if (loggedOn)
 						res.Check(FLoginService.LogOff());
 					if (connected)
@@ -101,7 +96,6 @@ namespace Symfonia.Common.Subjects.Company
 			finally
 			{
 				Data.Database = null;
-				Data.ModuleId = null;
 				FApplication.State = ApplicationState.Prepared;
 				Disconnect();
 			}

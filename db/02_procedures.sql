@@ -50,12 +50,12 @@ RETURNS SETOF kd.kdf_employee LANGUAGE sql STABLE AS $$
 	WHERE p.beginingdate IS NULL OR p.beginingdate <= $1 OR p.planed
 $$;
 
--- _GetKDFEmployees: a null filter does not filter; id is the KDF id, guid the platform's.
+-- _GetKDFEmployees: a null filter does not filter; id is the KDF id (0: a Guid-only identifier, no id), guid the platform's.
 CREATE FUNCTION kd.sp_readkdfemployees("date" timestamp, id integer, guid uuid, archiv boolean, etat boolean,
 	cywil boolean, plan boolean, cooperat boolean)
 RETURNS SETOF kd.kdf_employee LANGUAGE sql STABLE AS $$
 	SELECT * FROM kd.kdf_employees_at($1) e
-	WHERE ($2 IS NULL OR e.id = $2) AND ($3 IS NULL OR e."Guid" = $3) AND ($4 IS NULL OR e.archiv = $4)
+	WHERE ($2 IS NULL OR $2 = 0 OR e.id = $2) AND ($3 IS NULL OR e."Guid" = $3) AND ($4 IS NULL OR e.archiv = $4)
 		AND ($5 IS NULL OR e.etat = $5) AND ($6 IS NULL OR e.cywil = $6) AND ($7 IS NULL OR e.planed = $7)
 		AND ($8 IS NULL OR e.coprat = $8)
 	ORDER BY e.nazwisko, e.imie1, e.id

@@ -33,7 +33,7 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 
 		public KDFSession()
 		{
-			Ok(FKDFAppServices.EnterInstance("Testy", Module, "KDFTests", false, true));
+			Ok(FKDFAppServices.EnterInstance(Module, Module, "KDFTests", false, true));
 		}
 
 		public static void Ok(IResult res)

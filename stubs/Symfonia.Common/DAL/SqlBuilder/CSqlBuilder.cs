@@ -139,7 +139,8 @@ namespace Symfonia.Common.DAL.SqlBuilder
 					string type;
 					switch (j.JoinType)
 					{
-						case SSJoinType.LeftOuter: type = rIn ? "RIGHT" : "LEFT"; break;
+						// Cross z warunkiem zachowuje każdy wiersz tabeli już złączonej (zapisy RCP bez wartości klasyfikacji)
+						case SSJoinType.LeftOuter: case SSJoinType.Cross: type = rIn ? "RIGHT" : "LEFT"; break;
 						case SSJoinType.RightOuter: type = rIn ? "LEFT" : "RIGHT"; break;
 						case SSJoinType.FullOuter: type = "FULL"; break;
 						default: type = "INNER"; break;

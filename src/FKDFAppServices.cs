@@ -217,14 +217,13 @@ namespace Cyvetro.Kadry.KDFAppServices
 
 		/// <summary>
 		/// Opens a session, starts the application and loads modules. On any failure the finally
-		/// block calls ExitInstance, so a caller never receives a half-entered instance. The first
-		/// validator reports moduleName under the label "moduleId".
+		/// block calls ExitInstance, so a caller never receives a half-entered instance.
 		/// </summary>
 		public static IResult EnterInstance(string moduleName, string moduleId, string configId, bool allowGUI,
 		                                    bool setDefaultSession)
 		{
 			CResult res = SCTParamsValidator.Validate(nameof (EnterInstance),
-			                                          (IParamValidator) new CParamValidator("moduleId", (object) moduleName,
+			                                          (IParamValidator) new CParamValidator("moduleName", (object) moduleName,
 			                                                  !string.IsNullOrEmpty(moduleName)),
 			                                          (IParamValidator) new CParamValidator("moduleId", (object) moduleId,
 			                                                  !string.IsNullOrEmpty(moduleId)),

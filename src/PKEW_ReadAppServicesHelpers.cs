@@ -405,10 +405,10 @@ namespace Cyvetro.Kadry.KDFAppServices
               conds.Add(new CCondition(ds.OKRESY.znacznikiColumn, SSOperationType.eq, 0));
               break;
             case Cyvetro.Common.Interfaces.EPeriodStatus.UkonczonyZRozlicz:
-              conds.Add(new CCondition(ds.OKRESY.znacznikiColumn, SSOperationType.notEq, 16));
+              conds.Add(new CCondition(ds.OKRESY.znacznikiColumn, SSOperationType.eq, 16));
               break;
             case Cyvetro.Common.Interfaces.EPeriodStatus.UkonczonyBezRozl:
-              conds.Add(new CCondition(ds.OKRESY.znacznikiColumn, SSOperationType.notEq, 5));
+              conds.Add(new CCondition(ds.OKRESY.znacznikiColumn, SSOperationType.eq, 5));
               break;
           }
         }

@@ -172,6 +172,26 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 			}
 		}
 
+		[Fact]
+		public void AnEventThatGetsItsFirstHrStateReadsTheSameStatusLater()
+		{
+			using (Hr hr = new Hr())
+			using (new KDFSession().BehindLicence())
+			{
+				hr.Event(hr.Praca, new DateTime(2026, 3, 9, 8, 0, 0), new DateTime(2026, 3, 9, 16, 0, 0), 2, null);
+				hr.Event(hr.Urlop, new DateTime(2026, 4, 1), new DateTime(2026, 4, 2), 1, null);
+				IKDFEmployee[] e = { hr.Employee() };
+				List<IEmployeeEvent> l;
+				Ok(FKDFEmployeeEvents.GetEmployeeEvents(out l, e, null, null, null, null, DateTime.MinValue, DateTime.MaxValue));
+				string first = Names(l, hr);
+				Assert.Equal("Praca:Accepted,Urlop:Waiting", first);
+				Ok(FKDFEmployeeEvents.GetEmployeeEvents(out l, e, null, null, null, null, DateTime.MinValue, DateTime.MaxValue));
+				Assert.Equal(first, Names(l, hr));
+				Ok(FKDFEmployeeEvents.GetEmployeeEvents(out l, e, null, new[] { EAbsenceStatus.Waiting }, null, null, DateTime.MinValue, DateTime.MaxValue));
+				Assert.Equal("Urlop:Waiting", Names(l, hr));
+			}
+		}
+
 		// Job 11
 
 		[Fact]

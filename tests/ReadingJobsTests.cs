@@ -395,7 +395,7 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 			string n = Kd.Unique();
 			int rok = new Random().Next(2200, 9000);
 			// znaczniki, month; typ 1 is not a settlement period
-			int[][] rows = { new[] { 16, 2, 0 }, new[] { 0, 1, 0 }, new[] { 5, 3, 0 }, new[] { 0, 4, 1 } };
+			int[][] rows = { new[] { 16, 2, 0 }, new[] { 0, 1, 0 }, new[] { 5, 3, 0 }, new[] { 0, 4, 1 }, new[] { 16, 5, 1 } };
 			foreach (int[] r in rows)
 			{
 				DateTime d = new DateTime(rok, r[1], 1);
@@ -412,8 +412,11 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 					Assert.Equal(new[] { EPeriodStatus.Czynny, EPeriodStatus.UkonczonyZRozlicz, EPeriodStatus.UkonczonyBezRozl }, mine.Select(p => p.Status).ToArray());
 					Assert.Equal(new DateTime(rok, 2, 28).AddDays(DateTime.IsLeapYear(rok) ? 1 : 0), mine[1].DataDo);
 
-					Ok(FKDFPeriods.GetFKDFPeriods(out list, EPeriodStatus.Czynny));
-					Assert.Equal(new[] { n + 1 }, list.Where(p => p.NazwaSkrocona.StartsWith(n)).Select(p => p.NazwaSkrocona).ToArray());
+					foreach (var st in new[] { Tuple.Create(EPeriodStatus.Czynny, 1), Tuple.Create(EPeriodStatus.UkonczonyZRozlicz, 2), Tuple.Create(EPeriodStatus.UkonczonyBezRozl, 3) })
+					{
+						Ok(FKDFPeriods.GetFKDFPeriods(out list, st.Item1));
+						Assert.Equal(new[] { n + st.Item2 }, list.Where(p => p.NazwaSkrocona.StartsWith(n)).Select(p => p.NazwaSkrocona).ToArray());
+					}
 #pragma warning disable 618
 					DREnumerable<KDFPeriod> dre;
 					Ok(FKDFPeriods.GetFKDFPeriods(out dre, EPeriodStatus.Open));

@@ -42,7 +42,8 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 		[Fact]
 		public void EnterInstanceRefusesEmptyArgumentsAndCallsBeforeItFail()
 		{
-			Assert.True(FKDFAppServices.EnterInstance("", "KDFTests", "KDFTests", false, false).Error);
+			IResult res = FKDFAppServices.EnterInstance("", "KDFTests", "KDFTests", false, false);
+			Assert.Equal(new[] { "moduleName" }, res.Errors.OfType<SCTParamException>().Select(e => e.ParamName).ToArray());
 			Assert.True(FKDFAppServices.EnterInstance("Testy", "KDFTests", null, false, false).Error);
 			Assert.True(FKDFAppServices.CheckInstanceEntered().Error);
 			Assert.True(FKDFAppServices.OpenFirm(KDFSession.Server, KDFSession.Database, "admin", "admin", false).Error);

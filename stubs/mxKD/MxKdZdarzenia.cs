@@ -304,12 +304,13 @@ namespace mxKD
 				throw new InvalidOperationException("Zdarzenie zostało usunięte.");
 			if (HrStatus == 0)
 			{
-				// An event without an HR state gets the one its engine state stands for.
+				// An event without an HR state gets the one its engine state stands for, and is
+				// closed with it, as an explicit HR state closes it.
 				if (m_HrId == null)
 				{
 					int st = MxKdFirma.Int(m_Firma.Wartosc("select status from " + MxKdFirma.T("INST_ZDARZEN") + " where id = @p0", IdZdarzenia));
 					int hr = (st & MxKdZdarzenia.EV_CLOSED) != 0 ? MxKdZdarzenia.HR_ZAMKNIETE : (st & MxKdZdarzenia.EV_ENABLED) != 0 ? MxKdZdarzenia.HR_ZAAKCEPTOWANE : MxKdZdarzenia.HR_OCZEKUJACE;
-					m_Firma.Wykonaj("update " + MxKdFirma.T("INST_ZDARZEN") + " set hrid = @p0 where id = @p1 and hrid is null", hr, IdZdarzenia);
+					m_Firma.Wykonaj("update " + MxKdFirma.T("INST_ZDARZEN") + " set hrid = @p0, status = @p1 where id = @p2 and hrid is null", hr, (short)MxKdZdarzenia.EV_CLOSED, IdZdarzenia);
 					m_HrId = hr;
 				}
 				HrStatus = get_HrStatus();

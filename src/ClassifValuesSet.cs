@@ -28,8 +28,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         /// <param name="ic">IClasification used by this set</param>
         public ClassifValuesSet(IClasification ic)
         {
-            // Passed to every element created by Read; the copy constructor does not take it over,
-            // leaving it null.
+            // Passed to every element created by Read; the copy constructor takes it over.
             m_Classification = ic;
         }
 
@@ -39,6 +38,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         public ClassifValuesSet(ClassifValuesSet<TClassifValues, TCreateType> cvs)
             : base(cvs)
         {
+            m_Classification = cvs.m_Classification;
         }
 
         #region ICopyFrom Members
@@ -91,8 +91,9 @@ namespace Cyvetro.Kadry.KDFAppServices
 
                 cv.Classification = Classification;
 
-                // The element's Read result is ignored; the row is added even when reading fails.
-                cv.Read(dbReader, columns);
+                // An element that fails to read is not added, and the set reports the failure.
+                if (!cv.Read(dbReader, columns))
+                    return false;
                 Add(cv);
             }
 
@@ -151,9 +152,9 @@ namespace Cyvetro.Kadry.KDFAppServices
                             // reference.
                             Remove(currMergeVV);
                             // Resets the scan after a removal because indexes have shifted; the
-                            // following ++ makes it resume at 1, so element 0 is not revisited.
+                            // following ++ makes it resume at 0, so every element is revisited.
                             // Cost can grow quadratically or worse with list size.
-                            currCV = 0;
+                            currCV = -1;
                         }
 
 

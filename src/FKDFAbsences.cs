@@ -78,9 +78,9 @@ namespace Cyvetro.Kadry.KDFAppServices
       /// </summary>
       private static void FCommonServer_SessionOpened(object sender, SessionArgs e)
       {
-         // Each opened session adds another handler; opening several sessions would deliver every
-         // notification that many times.
+         // The handler is removed first, so a session holds it once however often this runs.
          FKDFAppNotifications.Initialize();
+         FKDFAppNotifications.KDFNotification -= FKDFAppNotifications_KDFNotification;
          FKDFAppNotifications.KDFNotification += FKDFAppNotifications_KDFNotification;
       }
 
@@ -896,14 +896,13 @@ namespace Cyvetro.Kadry.KDFAppServices
                      }
                      else
                      {
-                        // Balances of both the old event type and the new one are returned, so a
-                        // balance type shared by both can be added twice.
+                        // Balances of both the old event type and the new one are returned; a
+                        // balance type shared by both is added once.
                         if (source.EventType.HasBalance && l.Type.Identifier.CompareTo(source.EventType.BalanceType.Identifier) == 0) //poprzedni saldo zdarzenia
                         {
                            balance.Add(l);
                         }
-
-                        if (result.EventType.HasBalance && l.Type.Identifier.CompareTo(result.EventType.BalanceType.Identifier) == 0)
+                        else if (result.EventType.HasBalance && l.Type.Identifier.CompareTo(result.EventType.BalanceType.Identifier) == 0)
                         {
                            balance.Add(l);
                         }

@@ -127,9 +127,15 @@ namespace Cyvetro.Kadry.KDFAppServices
 							return result;
 						}
 
+						// Each handler is removed first, so a retry after an early failed return
+						// below does not attach it twice.
+						FApplication.FirmLoggedOn -= FApplication_FirmLoggedOn;
 						FApplication.FirmLoggedOn += FApplication_FirmLoggedOn;
+						FApplication.FirmLoggedOff -= FApplication_FirmLoggedOff;
 						FApplication.FirmLoggedOff += FApplication_FirmLoggedOff;
+						FLoginService.UserLoggedOn -= FLoginService_UserLoggedOn;
 						FLoginService.UserLoggedOn += FLoginService_UserLoggedOn;
+						Symfonia.Common.DAL.DALFRegistration.RegisterEntitiesEvent -= DALFRegistration_RegisterEntitiesEvent;
 						Symfonia.Common.DAL.DALFRegistration.RegisterEntitiesEvent += DALFRegistration_RegisterEntitiesEvent;
 
 						// Runs the handlers directly when the firm or user is already logged on,
@@ -205,10 +211,9 @@ namespace Cyvetro.Kadry.KDFAppServices
 					{
 						m_Initializing = true;
 
-						// Only the handlers that can be removed here are unsubscribed. The
-						// UserLoggedOn handler stays subscribed.
 						FApplication.FirmLoggedOn -= FApplication_FirmLoggedOn;
 						FApplication.FirmLoggedOff -= FApplication_FirmLoggedOff;
+						FLoginService.UserLoggedOn -= FLoginService_UserLoggedOn;
 						Symfonia.Common.DAL.DALFRegistration.RegisterEntitiesEvent -= DALFRegistration_RegisterEntitiesEvent;
 
 						if (!result.Check(FDimensions.UnregisterForChanges(OnDimensionChanged)))

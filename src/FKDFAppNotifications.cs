@@ -95,11 +95,14 @@ using System.Collections.Generic;
                         FKDFAppNotifications.m_SessionData.Initialize();
                         FNotifications.Initialize();
                         FContext.Initialize();
+                        FApplication.FirmLoggedOn -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOn);
                         FApplication.FirmLoggedOn += new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOn);
+                        FApplication.FirmLoggedOff -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOff);
                         FApplication.FirmLoggedOff += new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOff);
                         // If firm logon has already happened, the logon event will not fire again,
                         // so registrations are read now. On failure this returns early without
-                        // setting m_Initialized.
+                        // setting m_Initialized; the handlers above are removed first, so a retry
+                        // does not attach them twice.
                         if (FApplication.State == ApplicationState.FirmLoggedOn && !result.Check((IResult)FKDFAppNotifications.FApplication_FirmLoggedOn((object)null, EventArgs.Empty)))
                             return (IResult)result;
                         // Both keys share one handler, which tells actions and registrations apart
@@ -277,10 +280,19 @@ using System.Collections.Generic;
                     KDFAppActionDataCMN gcv = (KDFAppActionDataCMN)(notificationValue.Value as KDFAppActionDataCMN);
                     if (gcv != null)
                     {
-                        // An exception in a handler is swallowed, and then the registration update
-                        // in the same value is skipped.
+                        // An exception in a handler is swallowed, and the later handlers and the
+                        // registration update in the same value still run.
                         if (gcv.dane != null && FKDFAppNotifications.m_SessionData.m_KDFNotificationHandlers != null)
-                            FKDFAppNotifications.m_SessionData.m_KDFNotificationHandlers((KDFAppActionData)gcv.dane);
+                            foreach (KDFNotificationHandler handler in FKDFAppNotifications.m_SessionData.m_KDFNotificationHandlers.GetInvocationList())
+                            {
+                                try
+                                {
+                                    handler((KDFAppActionData)gcv.dane);
+                                }
+                                catch
+                                {
+                                }
+                            }
                         if (gcv.registration != null)
                             FKDFAppNotifications.UpdateHRModuleRegistration(notificationValue.Value as KDFAppActionDataCMN);
                     }

@@ -115,6 +115,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 					try
 					{
 						FKDFAppServices.m_Initializing = true;
+                        AppDomain.CurrentDomain.AssemblyResolve -= assemblyResolve;
                         AppDomain.CurrentDomain.AssemblyResolve += assemblyResolve;
 						// The order of steps matters. The instance must be entered before the
 						// owned services start, and the state is flagged as initialized only when
@@ -632,12 +633,13 @@ namespace Cyvetro.Kadry.KDFAppServices
 		public static IResult CloseFirm()
 		{
 			CResult res = SCTParamsValidator.Validate(ResultName("CloseFirm"), new IParamValidator[0]);
-			if (!res || !res.Check(FKDFAppServices.CheckFirmOpened()))
+			if (!res || !res.Check(FKDFAppServices.CheckInstanceEntered()) || !res.Check(KDFAppCOMServer.FKDFAppCOMServer.CheckFirmOpened()))
 				return res;
 			try
 			{
 				// Teardown mirrors OpenFirm in reverse: COM firm, licence, HR module, then
-				// company. A failed step stops the sequence, leaving the later parts open.
+				// company, which OpenKDFOLE does not open. A failed step stops the sequence,
+				// leaving the later parts open.
 				if (!res.Check(KDFAppCOMServer.FKDFAppCOMServer.CloseFirm()))
 					return res;
 
@@ -647,7 +649,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 				if (!res.Check(FKDFAppNotifications.UnregisterHRModule(m_SessionData.m_ModuleName)))
 					return res;
 
-				if (!res.Check(FCompany.CloseCompany()))
+				if (FApplication.State == ApplicationState.Entered && !res.Check(FCompany.CloseCompany()))
 					return res;
 
 				m_SessionData.m_IsKDFExist = -1;

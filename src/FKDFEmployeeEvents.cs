@@ -133,9 +133,11 @@ namespace Cyvetro.Kadry.KDFAppServices
           {
             m_Initializing = true;
             CreateEventLog( );
-            // These subscriptions are never removed in Deinitialize. Calling Initialize again
-            // after Deinitialize attaches a second set of handlers.
+            // These subscriptions are never removed in Deinitialize, so each handler is removed
+            // first and Initialize after Deinitialize attaches no second set.
+            FCommonServer.SessionOpened -=new EventHandler<SessionArgs>( FCommonServer_SessionOpened );
             FCommonServer.SessionOpened +=new EventHandler<SessionArgs>( FCommonServer_SessionOpened );
+            FPerformanceCounters.RegisterCountersEvent -= new RegisterCountersEventHandler(RegisterPerformanceCounters );
             FPerformanceCounters.RegisterCountersEvent += new RegisterCountersEventHandler(RegisterPerformanceCounters );
             m_Initialized.State = true;
           }
@@ -1361,10 +1363,11 @@ namespace Cyvetro.Kadry.KDFAppServices
               return result;
             }
 
-            // A missing object or an id of 0 means no event was stored. The method returns here
-            // without an error of its own, and the check below never runs.
+            // A missing object or an id of 0 means no event was stored, reported as an insert
+            // failure.
             if( mxKdZdarzenie == null || mxKdZdarzenie.IdZdarzenia == 0 )
             {
+              result.Add( new KDFAppServicesException( KDFEmployeeEventsResources.ErrorInsertingEmployeeEvent, new Object[] { eventType } ) );
               return result;
             }
             List<TEmployeeEventType> employeeEvents;
@@ -2152,7 +2155,8 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
               return result;
             }
-            dictEmployees[ kdfemployee.Identifier ] = kdfemployee;
+            if( kdfemployee != null )
+              dictEmployees[ kdfemployee.Identifier ] = kdfemployee;
           }
         }
 
@@ -2168,11 +2172,11 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         foreach( IIdentifier identifier in dictBalances.Keys )
         {
-          // The indexer throws when an employee id from the balance rows is missing from
-          // dictEmployees. That can happen when the caller passes a list of employees that does
-          // not include everyone who has balance rows. The catch below then turns it into an error
-          // result, and the balances collected so far are returned.
-          IKDFEmployee kdfEmployee = dictEmployees[ identifier ];
+          // An employee id from the balance rows that is missing from dictEmployees, e.g. an
+          // employee not found as of now, is left out.
+          IKDFEmployee kdfEmployee;
+          if( !dictEmployees.TryGetValue( identifier, out kdfEmployee ) )
+            continue;
           List<IBalanceEmployee> balan = dictBalances[ identifier ];
           List<IBalanceEmployee> resBal = new List<IBalanceEmployee>( );
           // The employee read with each balance row is replaced by the fuller employee object.
@@ -2417,11 +2421,13 @@ namespace Cyvetro.Kadry.KDFAppServices
 
     private static void FCommonServer_SessionOpened( object sender, SessionArgs e )
     {
-      // Called for every opened session, so these handlers are attached again each time and then
-      // run once per attachment.
+      // Called for every opened session, so each handler is removed first and then attached
+      // once.
+      DALFRegistration.RegisterEntitiesEvent -= new DALFRegistration.RegisterEntitiesEventHandler( DALFRegistration_RegisterEntitiesEvent );
       DALFRegistration.RegisterEntitiesEvent += new DALFRegistration.RegisterEntitiesEventHandler( DALFRegistration_RegisterEntitiesEvent );
 
       FKDFAppNotifications.Initialize( );
+      FKDFAppNotifications.KDFNotification -= new KDFNotificationHandler( FKDFAppNotifications_KDFNotification );
       FKDFAppNotifications.KDFNotification += new KDFNotificationHandler( FKDFAppNotifications_KDFNotification );
     }
 
@@ -2823,7 +2829,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 
     /// <summary>
     /// The validation result is never checked. A null HrGroupElem returns an empty success, and a
-    /// DAL error also returns success with a null enumerable.
+    /// DAL error is returned with a null enumerable.
     /// </summary>
     public static IResult GetAbsenceBalancesTypesForEmployee( out DREnumerable<BalanceType> balances, IIdentifier HrGroupElem )
     {
@@ -2884,11 +2890,11 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         IDALResult dalResult = DALFExec.ExecuteCmd( dalRequest );
 
-        if( dalResult.DataReader == null )
+        if( !result.Check( dalResult ) )
         {
           return result;
         }
-        if( dalResult.Error )
+        if( dalResult.DataReader == null )
         {
           return result;
         }

@@ -39,8 +39,8 @@ namespace Cyvetro.Kadry.KDFAppServices
         {
             //Raises Notification initialization
             FKDFAppNotifications.Initialize();
-            // Runs on every SessionOpened, so a second session adds this handler again and each
-            // notification is then relayed once per subscription.
+            // The handler is removed first, so a session holds it once however often this runs.
+            FKDFAppNotifications.KDFNotification -= new KDFNotificationHandler(FKDFAppNotifications_KDFNotification);
             FKDFAppNotifications.KDFNotification += new KDFNotificationHandler(FKDFAppNotifications_KDFNotification);
         }
 
@@ -352,13 +352,14 @@ namespace Cyvetro.Kadry.KDFAppServices
             employee = null;
             DREnumerable<KDFEmployee> employees;
 
-            // _GetKDFEmployees leaves employees null when there is no reader; the using block
-            // below then does nothing and employee stays null.
+            // _GetKDFEmployees leaves employees null when there is no reader; the block below is
+            // then skipped and employee stays null.
             if (!result.Check(_GetKDFEmployees(out employees, id, date)))
             {
                 return result;
             }
 
+            if (employees != null)
             using (employees)
             {
                 foreach (KDFEmployee e in employees)
@@ -383,6 +384,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             if (res.Success)
             {
                 employees = new List<IKDFEmployee>();
+                if (e != null)
                 using (e)
                 {
                     foreach (KDFEmployee ee in e)
@@ -599,7 +601,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                                 }
                                 else
                                 {//move date out one day
-                                    ocenaOkresowaEpmty.DataObowiazywaniaDo = begDate.AddDays(-1);
+                                    pojedynczaOcena.DataObowiazywaniaDo = begDate.AddDays(-1);
                                 }
                                 for (int i = 1; i < liczba; i++)
                                 {//remove if any other
@@ -615,7 +617,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                             }
                             else
                             {                                
-                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.DodajWartoscKadrowa((object)0, 0, startDate, stopDate);                                
+                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.DodajWartoscKadrowa((object)0, 0, begDate, endDate);                                
                             }
 
                             // Slot 0 holds the numeric score, slot 1 a dictionary choice and slot

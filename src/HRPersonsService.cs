@@ -279,7 +279,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
                 IHRPerson person = null;
                 result.Add(GetPerson(out person, args.PersonId));
-                foreach (ResultEventHandler<HRPersonChangedEventArgs> changedEvent in _personChanged)
+                foreach (ResultEventHandler<HRPersonChangedEventArgs> changedEvent in _personChanged.ToArray())
                     if (person == null)
                         result.Add(changedEvent(null, new HRPersonChangedEventArgs(args.PersonId, args.ChangeType)));
                     else

@@ -335,10 +335,11 @@ namespace Cyvetro.Kadry.KDFAppServices
       DREnumerable<KDFPeriod> _periods;
       if (!res.Check(__GetFKDFPeriods(out _periods, status)))
         return res;
-      // The list is filled first, then the reader-backed enumerable is disposed.
+      // The list is filled first, then the reader-backed enumerable is disposed; with no reader
+      // the list is empty.
       using (_periods)
       {
-        periods = new List<KDFPeriod>(_periods);
+        periods = _periods == null ? new List<KDFPeriod>() : new List<KDFPeriod>(_periods);
       }
 
       return res;
@@ -367,7 +368,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         return res;
       using (_periods)
       {
-        periods = new List<KDFPeriod>(_periods);
+        periods = _periods == null ? new List<KDFPeriod>() : new List<KDFPeriod>(_periods);
       }
 
       return res;

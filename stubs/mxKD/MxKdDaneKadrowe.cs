@@ -38,7 +38,8 @@ namespace mxKD
 
 	/// <summary>
 	/// HR values of one employee for the elements chosen by UstawWarunki (IdElementu, Nazwa), those
-	/// valid in the range set by DataObowiazywania. Changes are kept until ZapiszZmiany.
+	/// valid in the range set by DataObowiazywania. Changes are kept until ZapiszZmiany; a removed
+	/// value keeps its number until then.
 	/// </summary>
 	public class MxKdDaneKadrowe : MxKdKolekcja<MxKdElement>, IMxKdDaneKadrowe
 	{
@@ -146,9 +147,12 @@ namespace mxKD
 			return l;
 		}
 
+		/// <summary>
+		/// Values not removed that are still valid in the range.
+		/// </summary>
 		public int get_LiczbaWartosci(object Element, int NumerDanej = 0)
 		{
-			return Wartosci(Elem(Element), NumerDanej).Count;
+			return Wartosci(Elem(Element), NumerDanej).FindAll(w => !m_Usuniete.Contains(w) && w.DataObowiazywaniaOd <= m_DataDo && w.DataObowiazywaniaDo >= m_DataOd).Count;
 		}
 
 		public IMxKdWartoscKadrowa get_WartoscKadrowa(object Element, int NumerDanej, int numerwartosci)
@@ -177,10 +181,9 @@ namespace mxKD
 		public void UsunWartoscKadrowa(object Element, int NumerDanej, int numerwartosci)
 		{
 			List<MxKdWartoscKadrowaZgrupowana> l = Wartosci(Elem(Element), NumerDanej);
-			if (numerwartosci < 0 || numerwartosci >= l.Count)
+			if (numerwartosci < 0 || numerwartosci >= l.Count || m_Usuniete.Contains(l[numerwartosci]))
 				return;
 			m_Usuniete.Add(l[numerwartosci]);
-			l.RemoveAt(numerwartosci);
 		}
 
 		/// <summary>
@@ -190,7 +193,7 @@ namespace mxKD
 		{
 			List<MxKdWartoscKadrowaZgrupowana> zmiany = new List<MxKdWartoscKadrowaZgrupowana>();
 			foreach (List<MxKdWartoscKadrowaZgrupowana> l in m_Wartosci.Values)
-				zmiany.AddRange(l);
+				zmiany.AddRange(l.FindAll(w => !m_Usuniete.Contains(w)));
 			if (!EdycjaDanychWZamknietymOkresie)
 			{
 				foreach (MxKdWartoscKadrowaZgrupowana w in m_Usuniete)

@@ -494,7 +494,7 @@ namespace Cyvetro.Kadry.KDFAppServices
       List<IEmployeeEvent> employeeEvents;
       // This reads by id only, without calling the engine (withoutCom). The status and days from
       // the notification object are then copied over the values read from the database.
-      IResult result = _GetEmployeeEvents<EmployeeEvent, IEmployeeEvent>( out employeeEvents, null, new IIdentifier[] { id.Identifier }, null, null, null, DateTime.MinValue, DateTime.MaxValue, false, false, true, false );
+      IResult result = _GetEmployeeEvents<EmployeeEvent, IEmployeeEvent>( out employeeEvents, null, new IIdentifier[] { id.Identifier }, null, null, null, DateTime.MinValue, DateTime.MaxValue, false, false, false, true );
       if( employeeEvents != null && employeeEvents.Count == 1 )
       {
         employeeEvent = employeeEvents[ 0 ];
@@ -2522,14 +2522,12 @@ namespace Cyvetro.Kadry.KDFAppServices
               if( Object.Equals( evType.Identifier, evEventOld.EventType.Identifier ) )
               {
                 absence.EventType = evType;
-                // Removal handlers are invoked as EventHandlerTyped<IAbsence>, but the event is
-                // declared with IEmployeeEvent. A subscriber of the declared type causes an
-                // InvalidCastException here, which the catch below logs, and the remaining
-                // handlers are skipped. The handlers run only when the event's type is among the
-                // valid absence types.
+                // Removal handlers get the absence as the IEmployeeEvent the event is declared
+                // with. The handlers run only when the event's type is among the valid absence
+                // types.
                 foreach( Delegate d in evEventRemoved )
                 {
-                  ( ( EventHandlerTyped<IAbsence> )d )( absence );
+                  ( ( EventHandlerTyped<IEmployeeEvent> )d )( absence );
                 }
                 break;
               }

@@ -605,7 +605,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                                 }
                                 for (int i = 1; i < liczba; i++)
                                 {//remove if any other
-                                    ocenaOkresowaEpmty.UsunWartoscKadrowa(el, i, 0);
+                                    ocenaOkresowaEpmty.UsunWartoscKadrowa(el, 0, i);
                                 }
                                 liczba = ocenaOkresowaEpmty.get_LiczbaWartosci(el, 0);
                             }

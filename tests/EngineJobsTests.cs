@@ -117,7 +117,7 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 				using (Hr hr = new Hr())
 				using (new KDFSession().BehindLicence())
 				{
-					Func<string> stored = () => (string)Kd.Sql("select string_agg(concat_ws(',', r.begin_date::date, r.end_date::date, i.value, i.strvalue), ';' order by s.atrybut) " +
+					Func<string> stored = () => (string)Kd.Sql("select string_agg(concat_ws(',', r.begin_date::date, r.end_date::date, i.value, i.strvalue), ';' order by r.begin_date, s.atrybut) " +
 						"from kd.hrv_rows r join kd.hrv_items i on i.row_id = r.id join kd.skladniki s on s.id = i.definition_id where r.employee_id = @p0 and r.definition_id = 15369", hr.Emp);
 					IKDFEmployee e = hr.Employee();
 					Ok(FKDFEmployees.PublishEmployeeAppraisalScore(e, new DateTime(2026, 1, 1, 14, 30, 0), new DateTime(2026, 12, 31), 4.5m, "Bardzo dobra", "Wzorowo"));
@@ -125,6 +125,10 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 					// A value of the period already there is overwritten; a name not in the dictionary keeps the choice.
 					Ok(FKDFEmployees.PublishEmployeeAppraisalScore(e, new DateTime(2026, 7, 1), new DateTime(2026, 12, 31), 3m, "Brak", "Poprawa"));
 					Assert.Equal("2026-01-01,2026-12-31,3;2026-01-01,2026-12-31,1,Bardzo dobra;2026-01-01,2026-12-31,Poprawa", stored());
+					// With a second value in the period, the first one, begun earlier, ends the day before and the new one follows it.
+					Kd.Sql("insert into kd.hrv_rows (definition_id, employee_id, begin_date, end_date, user_id) values (15369, @p0, '2026-10-01', '2026-12-31', 0)", hr.Emp);
+					Ok(FKDFEmployees.PublishEmployeeAppraisalScore(e, new DateTime(2026, 9, 1), new DateTime(2026, 12, 31), 2m, "Dobra", "Dalej"));
+					Assert.Equal("2026-01-01,2026-08-31,3;2026-01-01,2026-08-31,1,Bardzo dobra;2026-01-01,2026-08-31,Poprawa;2026-09-01,2026-12-31,2;2026-09-01,2026-12-31,0,Dobra;2026-09-01,2026-12-31,Dalej", stored());
 				}
 			}
 			finally
@@ -260,6 +264,19 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 				Assert.Equal("26/7/21", Balance(Assert.Single(d[e])));
 				Ok(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(out d, new[] { e }, new[] { bt }, new DateTime(2025, 12, 31)));
 				Assert.Empty(d);
+
+				// With no employee list, an employee not found as of now (hired later) is left out.
+				int later = Kd.Id("insert into kd.vv_pracownicy (guid, idcore, nazwisko, imie1, etat, beginingdate) values (@p0, 1, @p1, 'Jan', true, '2100-01-01')", Guid.NewGuid(), hr.N);
+				try
+				{
+					Kd.Sql("insert into kd.hrv_rows (definition_id, employee_id, begin_date, end_date, user_id) values (@p0, @p1, '2025-12-31', '9998-12-31', 0)", hr.Res, later);
+					Ok(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(out d, null, new[] { bt }, BalanceDate));
+					Assert.Equal(new[] { hr.Emp }, d.Keys.Select(k => k.Identifier.IntId));
+				}
+				finally
+				{
+					Kd.Sql("delete from kd.hrv_rows where employee_id = @p0; delete from kd.vv_pracownicy where id = @p0", later);
+				}
 			}
 		}
 
@@ -337,6 +354,12 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 				Ok(FKDFAbsences.RemoveEmployeeAbsence(changed));
 				Ok(FKDFAbsences.GetAbsences(out list, new[] { e }, null, null, null, DateTime.MinValue, DateTime.MaxValue));
 				Assert.Empty(list);
+
+				// A plan turned into an absence of its own type with a balance: the unchanged balance comes back once.
+				Kd.Sql("update kd.def_zdarzen d set flagi3 = d.flagi3 | 1, planowane = d.id, resources = u.resources, reswymiar = u.reswymiar, resused = u.resused, reslimit = u.reslimit from kd.def_zdarzen u where d.id = @p0 and u.id = @p1", hr.Plan, hr.Urlop);
+				Ok(FKDFAbsences.InsertEmployeeAbsence(Guid.Empty, out plan, e, hr.Type(hr.Plan), EAbsenceStatus.Waiting, new DateTime(2026, 4, 6), new DateTime(2026, 4, 7)));
+				Ok(FKDFAbsences.ChangePlanToAbsence(out urlop, plan, EAbsenceStatus.Accepted, out bl, BalanceDate, Guid.NewGuid()));
+				Assert.Equal("26/2/24", Balance(Assert.Single(bl)));
 			}
 		}
 

@@ -189,6 +189,8 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 				On<IBalanceEmployee>("BalanceAdded", b => b.Employee.LastName, h => FKDFAbsences.BalanceAdded += h, h => FKDFAbsences.BalanceAdded -= h);
 				On<IBalanceEmployee>("BalanceChanged", b => b.Employee.LastName, h => FKDFAbsences.BalanceChanged += h, h => FKDFAbsences.BalanceChanged -= h);
 				On<IBalanceEmployee>("BalanceRemoved", b => b.Employee.LastName, h => FKDFAbsences.BalanceRemoved += h, h => FKDFAbsences.BalanceRemoved -= h);
+				On<IEmployeeEvent>("EmployeeEventInserted", v => v.EventType.Name, h => FKDFEmployeeEvents.EmployeeEventInserted += h, h => FKDFEmployeeEvents.EmployeeEventInserted -= h);
+				On<IEmployeeEvent>("EmployeeEventRemoved", v => v.EventType.Name, h => FKDFEmployeeEvents.EmployeeEventRemoved += h, h => FKDFEmployeeEvents.EmployeeEventRemoved -= h);
 				ResultEventHandler<HRPersonChangedEventArgs> person = (s, a) => Add("PersonChanged", a.Person.LastName + " " + a.ChangeType);
 				HRPersonsService.PersonChanged += person;
 				m_Off.Add(() => HRPersonsService.PersonChanged -= person);
@@ -259,6 +261,9 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 		[Fact]
 		public void ActionsFromAnotherSessionAreRelayedWithFullRecordsToEmployeeAbsenceBalanceAndPersonSubscribers()
 		{
+			// Entered and left again before, the services attach each relay to a session once.
+			new KDFSession().Dispose();
+			new KDFSession().Dispose();
 			using (RelayScene s = new RelayScene())
 			{
 				string n = s.N, person = "PersonChanged: " + n + " " + DataChangeType.Modified, abs = n + " " + n + "U ";
@@ -279,11 +284,11 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 					Tuple.Create(hr(KDFAppActionType.HrValInserted, value), new[] { "EmployeeHrValueAdded: 41" }),
 					Tuple.Create(hr(KDFAppActionType.HrValUpdated, value), new[] { "EmployeeHrValueChanged: 41" }),
 					Tuple.Create(hr(KDFAppActionType.HrValRemoved, value), new[] { "EmployeeHrValueRemoved: 41" }),
-					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventInserted, ev(EAbsenceStatus.Waiting), null, DateTime.Today), new[] { "AbsenceInserted: " + abs + "Waiting" }),
+					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventInserted, ev(EAbsenceStatus.Waiting), null, DateTime.Today), new[] { "AbsenceInserted: " + abs + "Waiting", "EmployeeEventInserted: " + n + "U" }),
 					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventUpdated, ev(EAbsenceStatus.Accepted), ev(EAbsenceStatus.Waiting), DateTime.Today),
 						new[] { "AbsenceModified: " + abs + "Accepted", "AbsenceStatusChanged: " + abs + "Accepted" }),
 					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventUpdated, ev(EAbsenceStatus.Accepted), ev(EAbsenceStatus.Accepted), DateTime.Today), new[] { "AbsenceModified: " + abs + "Accepted" }),
-					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventRemoved, null, ev(EAbsenceStatus.Cancelled), DateTime.Today), new[] { "AbsenceRemoved: " + abs + "Cancelled" }),
+					Tuple.Create(new KDFAppActionData(KDFAppActionType.EventRemoved, null, ev(EAbsenceStatus.Cancelled), DateTime.Today), new[] { "AbsenceRemoved: " + abs + "Cancelled", "EmployeeEventRemoved: " + n + "U" }),
 					Tuple.Create(period(KDFAppActionType.ChangeEventStatePeriodClosed), new[] { "ClosePeriod: " + n }),
 					Tuple.Create(period(KDFAppActionType.ChangeEventStatePeriodOpened), new[] { "OpenPeriod: " + n }),
 					Tuple.Create(balance(KDFAppActionType.BalanceInserted), new[] { "BalanceAdded: " + n }),

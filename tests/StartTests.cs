@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Cyvetro.Kadry.KDFAppCOMServer;
 using Symfonia.Common.Application;
 using Symfonia.Common.Defs;
 using Xunit;
@@ -89,6 +90,13 @@ namespace Cyvetro.Kadry.KDFAppServices.Tests
 				KDFSession.Ok(FKDFAppServices.CloseFirm());
 				Assert.False(FKDFAppServices.IsFirmOpened());
 				Assert.True(FKDFAppServices.CloseFirm().Error);
+
+				// Where OpenKDFOLE stands after a passed check: the engine firm is open, the company is not.
+				KDFSession.Ok(FKDFAppCOMServer.OpenFirm(KDFSession.Server, KDFSession.Database, false, "admin", "admin"));
+				KDFSession.Ok(FKDFAppNotifications.RegisterHRModule(KDFSession.Module));
+				Assert.True(FKDFAppServices.ExitInstance().Error);
+				KDFSession.Ok(FKDFAppServices.CloseFirm());
+				KDFSession.Ok(FKDFAppServices.CheckNoFirmOpened());
 			}
 		}
 	}

@@ -181,7 +181,7 @@ namespace mxKD
 		public void UsunWartoscKadrowa(object Element, int NumerDanej, int numerwartosci)
 		{
 			List<MxKdWartoscKadrowaZgrupowana> l = Wartosci(Elem(Element), NumerDanej);
-			if (numerwartosci < 0 || numerwartosci >= l.Count || m_Usuniete.Contains(l[numerwartosci]))
+			if (numerwartosci < 0 || numerwartosci >= l.Count)
 				return;
 			m_Usuniete.Add(l[numerwartosci]);
 		}

@@ -466,7 +466,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
               // For engine states that are not final, hrId 4 or 5 is reported as Rejected and
               // everything else as Waiting. For example, kdfStatus 2 with hrId 3 gives Waiting.
-              return ( hrId == 4 || hrId == 5 ) ? EAbsenceStatus.Rejected : EAbsenceStatus.Waiting;
+              return ( hrId == ( Int32 )EAbsenceStatus.Rejected || hrId == ( Int32 )EAbsenceStatus.Cancelled ) ? EAbsenceStatus.Rejected : EAbsenceStatus.Waiting;
             }
           case EV_CLOSED:
           case EV_EXTERNAL:
@@ -613,7 +613,7 @@ namespace Cyvetro.Kadry.KDFAppServices
           {
             // This tests flagi1 with an equality on 0x8000, the value of F_EV_CLASS_JOB, applied
             // through a bitwise identifier expression.
-            resultCond.Conditions.Add( new CCondition( SSLogic.Or, new CExpression( ExpressionType.Identifier, 0x8000 ), ds.INST_ZDARZEN.flagi1Column, SSOperationType.Equal, 0x8000 ) );
+            resultCond.Conditions.Add( new CCondition( SSLogic.Or, new CExpression( ExpressionType.Identifier, F_EV_CLASS_JOB ), ds.INST_ZDARZEN.flagi1Column, SSOperationType.Equal, F_EV_CLASS_JOB ) );
           }
 
           conds.Add( resultCond );
@@ -2588,19 +2588,19 @@ namespace Cyvetro.Kadry.KDFAppServices
         {
           case EEmployeeType.Employee:
             {
-              EventClassId = 9323;
+              EventClassId = FKDFAbsences.ID_KDF_EVENT_CLASS_ABSENCES_EMPLOYEE_INSERT;
               flags2 = 0;
               break;
             }
           case EEmployeeType.Cooperate:
             {
-              EventClassId = 9321;
+              EventClassId = FKDFAbsences.ID_KDF_EVENT_CLASS_ABSENCES_COOPERATE_INSERT;
               flags2 = 0;
               break;
             }
           case EEmployeeType.Cywil:
             {
-              EventClassId = 9319;
+              EventClassId = FKDFAbsences.ID_KDF_EVENT_CLASS_ABSENCES_CYWIL_INSERT;
               flags2 = 0;
               break;
             }

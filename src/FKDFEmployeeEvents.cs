@@ -860,7 +860,7 @@ namespace Cyvetro.Kadry.KDFAppServices
               {
                 if( listClassJob.Contains( employeeEvent.EventType.Identifier.IntId ) )
                 {
-                  employeeEvents.Add( (ITEmployeeEvent)employeeEvent );
+                  employeeEvents.Add( employeeEvent );
                 }
                 break;
               }
@@ -868,7 +868,7 @@ namespace Cyvetro.Kadry.KDFAppServices
               {
                 if( listClassEmplyee.Contains( employeeEvent.EventType.Identifier.IntId ) )
                 {
-                  employeeEvents.Add( (ITEmployeeEvent)employeeEvent );
+                  employeeEvents.Add( employeeEvent );
                 }
                 break;
               }
@@ -876,7 +876,7 @@ namespace Cyvetro.Kadry.KDFAppServices
               {
                 if( listClassCyvil.Contains( employeeEvent.EventType.Identifier.IntId ) )
                 {
-                  employeeEvents.Add( (ITEmployeeEvent)employeeEvent );
+                  employeeEvents.Add( employeeEvent );
                 }
                 break;
               }

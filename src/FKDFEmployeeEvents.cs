@@ -813,13 +813,13 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
 
         List<Int32> listClassJob;
-        List<Int32> listClassEmplyee;
+        List<Int32> listClassCooperate;
         List<Int32> listClassCyvil;
 
         // Failures in these lookups are recorded but do not stop the method. If one of them fails,
         // its list stays null, and the Contains calls below then throw.
         result.Check( GetEventTypesForListClass( out listClassJob, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_EMPLOYEE ) );
-        result.Check( GetEventTypesForListClass( out listClassEmplyee, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_COOPERATE ) );
+        result.Check( GetEventTypesForListClass( out listClassCooperate, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_COOPERATE ) );
         result.Check( GetEventTypesForListClass( out listClassCyvil, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_CYWIL ) );
 
         foreach( ITEmployeeEvent tEmployeeEvent in events )
@@ -866,7 +866,7 @@ namespace Cyvetro.Kadry.KDFAppServices
               }
             case EEmployeeType.Cooperate:
               {
-                if( listClassEmplyee.Contains( employeeEvent.EventType.Identifier.IntId ) )
+                if( listClassCooperate.Contains( employeeEvent.EventType.Identifier.IntId ) )
                 {
                   employeeEvents.Add( employeeEvent );
                 }
@@ -2161,11 +2161,11 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
 
         List<Int32> listClassJob;
-        List<Int32> listClassEmplyee;
+        List<Int32> listClassCooperate;
         List<Int32> listClassCyvil;
 
         result.Check( GetEventTypesForListClass( out listClassJob, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_EMPLOYEE ) );
-        result.Check( GetEventTypesForListClass( out listClassEmplyee, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_COOPERATE ) );
+        result.Check( GetEventTypesForListClass( out listClassCooperate, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_COOPERATE ) );
         result.Check( GetEventTypesForListClass( out listClassCyvil, FKDFAbsences.ARRAY_ID_KDF_EVENT_CLASS_VISIBLE_CYWIL ) );
 
         balances = new Dictionary<IKDFEmployee, List<IBalanceEmployee>>( );
@@ -2198,7 +2198,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                 }
               case EEmployeeType.Cooperate:
                 {
-                  if( listClassEmplyee.Contains( emplBalance.Type.Identifier.IntId ) )
+                  if( listClassCooperate.Contains( emplBalance.Type.Identifier.IntId ) )
                   {
                     resBal.Add( emplBalance );
                   }

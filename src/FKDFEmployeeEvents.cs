@@ -1236,11 +1236,11 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
       }
 
-      Dictionary<IIdentifier, IBalanceEmployee> tempBalance = null;
-      Dictionary<IKDFEmployee, List<IBalanceEmployee>> tempBalances = null;
+      Dictionary<IIdentifier, IBalanceEmployee> balancesBefore = null;
+      Dictionary<IKDFEmployee, List<IBalanceEmployee>> balancesAfter = null;
       // The balances are taken before the insert so they can be compared afterwards. The order
       // matters: reading them after the COM insert would show no differences.
-      if( !result.Check( GetEmployeeEventBalanceForEmployeesReadOnlyDatabase( out tempBalance, employee, balanceTypes, null, BalanceDate ) ) )
+      if( !result.Check( GetEmployeeEventBalanceForEmployeesReadOnlyDatabase( out balancesBefore, employee, balanceTypes, null, BalanceDate ) ) )
       {
         return result;
       }
@@ -1255,7 +1255,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         try
         {
-          if( !result.Check( GetEmployeeEventBalanceForEmployees( com, out tempBalances, new IKDFEmployee[] { employee }, balanceTypes.ToArray( ), null, BalanceDate ) ) )
+          if( !result.Check( GetEmployeeEventBalanceForEmployees( com, out balancesAfter, new IKDFEmployee[] { employee }, balanceTypes.ToArray( ), null, BalanceDate ) ) )
           {
             return result;
           }
@@ -1269,19 +1269,19 @@ namespace Cyvetro.Kadry.KDFAppServices
 
       try
       {
-        if( tempBalances != null && tempBalances.Count == 1 )
+        if( balancesAfter != null && balancesAfter.Count == 1 )
         {
           balance = new List<IBalanceEmployee>();
-          foreach( IKDFEmployee kdfEmployee in tempBalances.Keys )
+          foreach( IKDFEmployee kdfEmployee in balancesAfter.Keys )
           {
-            foreach( IBalanceEmployee emplBalance in tempBalances[ kdfEmployee ] )
+            foreach( IBalanceEmployee emplBalance in balancesAfter[ kdfEmployee ] )
             {
               // A balance is reported when its stored value before the insert compares as 1
               // against its value afterwards, or when it belongs to the inserted event's own type.
               // Types whose comparison shows no change are left out.
-              if( tempBalance.ContainsKey( emplBalance.Type.Identifier ) &&
-                tempBalance[ emplBalance.Type.Identifier ] != null &&
-                ((BalanceEmployee)( tempBalance[ emplBalance.Type.Identifier ] )).CompareTo(emplBalance) == 1)
+              if( balancesBefore.ContainsKey( emplBalance.Type.Identifier ) &&
+                balancesBefore[ emplBalance.Type.Identifier ] != null &&
+                ((BalanceEmployee)( balancesBefore[ emplBalance.Type.Identifier ] )).CompareTo(emplBalance) == 1)
               {
                 balance.Add(emplBalance);
               }
@@ -1485,16 +1485,16 @@ namespace Cyvetro.Kadry.KDFAppServices
           balanceTypes.Add( evType.BalanceType );
         }
       }
-      Dictionary<IIdentifier, IBalanceEmployee> tempBalance = null;
-      Dictionary<IKDFEmployee, List<IBalanceEmployee>> tempBalances = null;
+      Dictionary<IIdentifier, IBalanceEmployee> balancesBefore = null;
+      Dictionary<IKDFEmployee, List<IBalanceEmployee>> balancesAfter = null;
 
       // The balances are read before the removal, as in insert, so the comparison below can find
       // the balances that changed.
-      if( !result.Check( GetEmployeeEventBalanceForEmployeesReadOnlyDatabase( out tempBalance, employee, balanceTypes, null, BalanceDate ) ) )
+      if( !result.Check( GetEmployeeEventBalanceForEmployeesReadOnlyDatabase( out balancesBefore, employee, balanceTypes, null, BalanceDate ) ) )
       {
         return result;
       }
-      IEventType evType2 = employeeEvent.EventType;
+      IEventType eventType = employeeEvent.EventType;
 
       ////COM
       using( KDFAppCOMObjectScope com = new KDFAppCOMObjectScope( ) )
@@ -1505,11 +1505,11 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
 
 
-        if( evType2 != null )
+        if( eventType != null )
         {
           try
           {
-            if( !result.Check( GetEmployeeEventBalanceForEmployees( com, out tempBalances, new IKDFEmployee[] { employee }, balanceTypes.ToArray( ), null, BalanceDate ) ) )
+            if( !result.Check( GetEmployeeEventBalanceForEmployees( com, out balancesAfter, new IKDFEmployee[] { employee }, balanceTypes.ToArray( ), null, BalanceDate ) ) )
             {
               return result;
             }
@@ -1524,20 +1524,20 @@ namespace Cyvetro.Kadry.KDFAppServices
 
       try
       {
-        if( tempBalances != null && tempBalances.Count == 1 )
+        if( balancesAfter != null && balancesAfter.Count == 1 )
         {
           balance = new List<IBalanceEmployee>( );
-          foreach( IKDFEmployee kdfEmployee in tempBalances.Keys )
+          foreach( IKDFEmployee kdfEmployee in balancesAfter.Keys )
           {
-            foreach( IBalanceEmployee emplBalance in tempBalances[ kdfEmployee ] )
+            foreach( IBalanceEmployee emplBalance in balancesAfter[ kdfEmployee ] )
             {
-              if( tempBalance.ContainsKey( emplBalance.Type.Identifier ) &&
-                tempBalance[ emplBalance.Type.Identifier ] != null &&
-                ( ( BalanceEmployee )tempBalance[ emplBalance.Type.Identifier ] ).CompareTo( emplBalance ) == 1 )
+              if( balancesBefore.ContainsKey( emplBalance.Type.Identifier ) &&
+                balancesBefore[ emplBalance.Type.Identifier ] != null &&
+                ( ( BalanceEmployee )balancesBefore[ emplBalance.Type.Identifier ] ).CompareTo( emplBalance ) == 1 )
               {
                 balance.Add( emplBalance );
               }
-              else if( evType2.HasBalance && emplBalance.Type.Identifier.CompareTo( evType2.BalanceType.Identifier ) == 0 )
+              else if( eventType.HasBalance && emplBalance.Type.Identifier.CompareTo( eventType.BalanceType.Identifier ) == 0 )
               {
                 balance.Add( emplBalance );
               }

@@ -440,14 +440,14 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         public bool IsAbsence
         {
-            get { return (m_flagi1 & 0x200) != 0; }
+            get { return (m_flagi1 & FKDFEmployeeEvents.F_EV_ABSENCE) != 0; }
         }
 
         public bool IsJobTime
         {
             // The short is sign-extended when promoted to int. A stored -32768 becomes 0xFFFF8000,
             // and masking with 0x8000 still tests the intended bit.
-            get { return (m_flagi1 & 0x8000) != 0; }
+            get { return (m_flagi1 & FKDFEmployeeEvents.F_EV_CLASS_JOB) != 0; }
         }
         
         public bool IsHoursAbsence
@@ -458,29 +458,29 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         public bool IsPlan
         {
-            get { return (m_flagi3 & 0x80) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_EV_HR_PLAN) != 0; }
         }
 
         public bool ActivationNeedsAcceptation
         {
-            get { return (m_flagi3 & 0x100) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_EV_HR_ACCEPT_ACTIVATION) != 0; }
         }
 
         public bool CancellationNeedsAcceptation
         {
-            get { return (m_flagi3 & 0x200) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_EV_HR_ACCEPT_CANCELLATION) != 0; }
         }
 
         public bool HasBalance
         {
-            get { return (m_flagi3 & 0x01) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_EV_RESOURCES) != 0; }
         }
         /// <summary>
         /// Accessor: Określa które pole obiektu EmployeeEvent użyte do obliczania bilansu.
         /// </summary>
         public bool HasBalanceBehind
         {
-            get { return (m_flagi4 & 0x01) != 0; }
+            get { return (m_flagi4 & FKDFEmployeeEvents.F_EV_RESOURCES_BEHIND) != 0; }
         }
 
         #endregion
@@ -1335,14 +1335,14 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         public bool IsAbsence
         {
-            get { return (m_flagi1 & 0x200) != 0; }
+            get { return (m_flagi1 & FKDFEmployeeEvents.F_IEV_ABSENCE) != 0; }
         }
 
         public bool IsJobTime
         {
             // This tests the same bit as EventType.IsJobTime, but on the event's own copy of the
             // flags.
-            get { return (m_flagi1 & 0x8000) != 0; }
+            get { return (m_flagi1 & FKDFEmployeeEvents.F_IEV_CLASS_JOB) != 0; }
         }
 
         public short Flagi3
@@ -1359,7 +1359,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         public bool IsPlan
         {
-            get { return (m_flagi3 & 0x80) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_IEV_HR_PLAN) != 0; }
         }
 
         /// <summary>
@@ -1375,17 +1375,17 @@ namespace Cyvetro.Kadry.KDFAppServices
 
         public bool ActivationNeedsAcceptation
         {
-            get { return (m_flagi3 & 0x100) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_IEV_HR_ACCEPT_ACTIVATION) != 0; }
         }
 
         public bool CancellationNeedsAcceptation
         {
-            get { return (m_flagi3 & 0x200) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_IEV_HR_ACCEPT_CANCELLATION) != 0; }
         }
 
         public bool HasBalance
         {
-            get { return (m_flagi3 & 0x01) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_IEV_RESOURCES) != 0; }
         }
 
         /// <summary>
@@ -1393,14 +1393,14 @@ namespace Cyvetro.Kadry.KDFAppServices
         /// </summary>
         public bool AreResCached
         {
-            get { return (m_flagi3 & 0x1000) != 0; }
+            get { return (m_flagi3 & FKDFEmployeeEvents.F_IEV_RES_CACHED) != 0; }
         }
 
         public bool IsHoursAbsence
         {
             // This is taken from the nieobecnosc column rather than from the flag bits, so it can
             // differ from EventType.IsHoursAbsence for the same event.
-            get { return m_Nieobecnosc == 2; }
+            get { return m_Nieobecnosc == FKDFEmployeeEvents.NB_GODZINOWA; }
         }
 
         public int KDFStatus
@@ -1422,7 +1422,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         {
             get
             {
-                return (m_flagi1 & 32) != 0;
+                return (m_flagi1 & FKDFEmployeeEvents.F_IEV_REMINDER) != 0;
             }
         }
         #endregion

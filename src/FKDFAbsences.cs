@@ -260,9 +260,9 @@ namespace Cyvetro.Kadry.KDFAppServices
          try
          {
             int idKDFEventClass = 0;
-            // 512 is kept only for the default branch, where the class is 0 and nothing is read,
+            // F_EV_ABSENCE is kept only for the default branch, where the class is 0 and nothing is read,
             // so for known employee types the last parameter is always 0.
-            int idKDFEventClassNo = 512;
+            int idKDFEventClassNo = FKDFEmployeeEvents.F_EV_ABSENCE;
             switch (employeeType)
             {
                case EEmployeeType.etEmployee:
@@ -286,7 +286,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             if (idKDFEventClass != 0)
             {
                if (!result.Check(FKDFEmployeeEvents.ReadEventsDefsFromClass(out DREnumerable<EventType> definitions, new CIdentifier(idKDFEventClass, Guid.Empty),
-                                                                            0, 16, idKDFEventClassNo)))
+                                                                            0, FKDFEmployeeEvents.F_EV_EMPLOYEE, idKDFEventClassNo)))
                   return result;
                using (definitions)
                   foreach (var eventDef in definitions)
@@ -333,7 +333,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
                DREnumerable<EventType> definitions;
                if (!result.Check(FKDFEmployeeEvents.ReadEventsDefsFromClass(out definitions, new CIdentifier(kindEventClass, Guid.Empty),
-                                                                            0, 16, 0)))
+                                                                            0, FKDFEmployeeEvents.F_EV_EMPLOYEE, 0)))
                   return result;
                using (definitions)
                   foreach (var eventType in definitions)

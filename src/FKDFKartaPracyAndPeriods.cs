@@ -22,7 +22,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         DREnumerable<EventType> eventTypes;
         // The list is created only when the read succeeds. On failure or an exception it stays
         // null.
-        if (res.Check(FKDFEmployeeEvents.ReadEventsDefsFromClass(out eventTypes, new CIdentifier(ID_KDF_EVENT_CLASS_KARTA_PRACY_HR, Guid.Empty), 0, 16, 0)))
+        if (res.Check(FKDFEmployeeEvents.ReadEventsDefsFromClass(out eventTypes, new CIdentifier(ID_KDF_EVENT_CLASS_KARTA_PRACY_HR, Guid.Empty), 0, FKDFEmployeeEvents.F_EV_EMPLOYEE, 0)))
           using (eventTypes)
           {
             list = new List<Cyvetro.Common.Interfaces.IEventType>();

@@ -532,7 +532,7 @@ namespace Cyvetro.Kadry.KDFAppServices
          {
             // The COM scope is disposed before the comparison; balances must already be read
             // inside it.
-            if (com != null) ((IDisposable)com).Dispose();
+            if (com != null) com.Dispose();
          }
          #endregion
          try
@@ -582,7 +582,7 @@ namespace Cyvetro.Kadry.KDFAppServices
          }
          finally
          {
-            if (com != null) ((IDisposable)com).Dispose();
+            if (com != null) com.Dispose();
          }
       }
 
@@ -695,7 +695,7 @@ namespace Cyvetro.Kadry.KDFAppServices
          }
          finally
          {
-            if (com != null) ((IDisposable)com).Dispose();
+            if (com != null) com.Dispose();
          }
       }
       /// <summary>
@@ -712,7 +712,7 @@ namespace Cyvetro.Kadry.KDFAppServices
          }
          finally
          {
-            if (com != null) ((IDisposable)com).Dispose();
+            if (com != null) com.Dispose();
          }
       }
       /// <summary>
@@ -879,7 +879,7 @@ namespace Cyvetro.Kadry.KDFAppServices
          }
          finally
          {
-            if (com != null) ((IDisposable)com).Dispose();
+            if (com != null) com.Dispose();
          }
          #endregion
          try

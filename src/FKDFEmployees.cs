@@ -562,8 +562,6 @@ namespace Cyvetro.Kadry.KDFAppServices
                 {
                     MxKdPracownicy logs = kdf.KDFirm.Pracownicy;
 
-                    long ID_ELEMENT_OCENA_OKRESOWA = FKDFEmployees.ID_ELEMENT_OCENA_OKRESOWA ;
-
                     logs.UstawWarunki(string.Format("IdPracownika={0}", Employee.Identifier.IntId));
 
                     // The time of day is dropped because HR values apply to whole days, e.g. 2.5
@@ -617,7 +615,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                             }
                             else
                             {                                
-                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.DodajWartoscKadrowa((object)0, 0, begDate, endDate);                                
+                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.DodajWartoscKadrowa(0, 0, begDate, endDate);                                
                             }
 
                             // Slot 0 holds the numeric score, slot 1 a dictionary choice and slot

@@ -506,7 +506,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             if (eventType.HasBalance && (eventType.BalanceType != null))
                listBalanceType.Add(eventType.BalanceType);
          Dictionary<IIdentifier, IBalanceEmployee> balanceBefore = null;
-         Dictionary<IKDFEmployee, List<IBalanceEmployee>> balanceEmployee1 = null;
+         Dictionary<IKDFEmployee, List<IBalanceEmployee>> balanceAfter = null;
          // Balances are read before the change from the read-only database so they can be compared
          // with the balances after it.
          if (!resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployeesReadOnlyDatabase(out balanceBefore, source.Employee,
@@ -519,7 +519,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                return resultValidation;
             try
             {
-               if (source.EventType != null && !resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(com, out balanceEmployee1, new IKDFEmployee[] { source.Employee }, listBalanceType, ARRAY_ID_KDF_EVENT_CLASS_ALL, dataBalance)))
+               if (source.EventType != null && !resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(com, out balanceAfter, new IKDFEmployee[] { source.Employee }, listBalanceType, ARRAY_ID_KDF_EVENT_CLASS_ALL, dataBalance)))
                   return resultValidation;
             }
             #region Catch
@@ -539,11 +539,11 @@ namespace Cyvetro.Kadry.KDFAppServices
          {
             // The balance list stays null unless exactly one employee's balances came back, for
             // example when the status change failed.
-            if (balanceEmployee1 != null && balanceEmployee1.Count == 1)
+            if (balanceAfter != null && balanceAfter.Count == 1)
             {
                balance = new List<IBalanceEmployee>();
-               foreach (var el in balanceEmployee1.Keys)
-                  foreach (var l in balanceEmployee1[el])
+               foreach (var el in balanceAfter.Keys)
+                  foreach (var l in balanceAfter[el])
                   {
                      // A balance is returned when it differs from the earlier one (CompareTo gives
                      // 1), or when it belongs to the absence's own balance type even if unchanged.
@@ -604,31 +604,31 @@ namespace Cyvetro.Kadry.KDFAppServices
             pracGroup.UstawWarunki(string.Format("IdPracownika={0}", employee.Identifier.IntId));
             if (pracGroup.LiczbaPracownikow == 1)
             {
-               MxKdZdarzenia event1 = pracGroup[0].Zdarzenia;
-               event1.OkresOd = source.BeginDate;
-               event1.OkresDo = source.EndDate;
+               MxKdZdarzenia events = pracGroup[0].Zdarzenia;
+               events.OkresOd = source.BeginDate;
+               events.OkresDo = source.EndDate;
                // This first condition is always replaced by the one set just below, which also
                // matches by GUID.
-               event1.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
+               events.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
                // A positive integer id is matched by id, or by id or GUID when a GUID exists;
                // otherwise only the GUID is used.
                if (source.Identifier.IntId > 0)
                {
                   if (source.Identifier.GuidId == Guid.Empty)
-                     event1.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
+                     events.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
                   else
-                     event1.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId + " OR GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
+                     events.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId + " OR GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
                }
                else
                {
-                  event1.UstawWarunki("GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
+                  events.UstawWarunki("GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
                }
-               if (event1.LiczbaZdarzen != 1)
+               if (events.LiczbaZdarzen != 1)
                {
                   resultValidation.Add(new KDFAppServicesException(KDFAbsencesResources.ErrorReadingEvent, source));
                   return resultValidation;
                }
-               MxKdZdarzenie mxevent = event1[0];
+               MxKdZdarzenie mxevent = events[0];
                int status = (int)newStatus;
                try
                {
@@ -747,28 +747,28 @@ namespace Cyvetro.Kadry.KDFAppServices
                resultValidation.Add(new KDFAppServicesException(KDFAbsencesResources.ErrorReadingEmployee, employee));
                return resultValidation;
             }
-            MxKdZdarzenia event1 = pracGroup[0].Zdarzenia;
-            event1.OkresOd = source.BeginDate;
-            event1.OkresDo = source.EndDate;
+            MxKdZdarzenia events = pracGroup[0].Zdarzenia;
+            events.OkresOd = source.BeginDate;
+            events.OkresDo = source.EndDate;
             if (source.Identifier.IntId > 0)
             {
                if (source.Identifier.GuidId == Guid.Empty)
-                  event1.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
+                  events.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId);
                else
-                  event1.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId + " OR GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
+                  events.UstawWarunki("IdZdarzenia=" + source.Identifier.IntId + " OR GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
             }
             else
             {
-               event1.UstawWarunki("GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
+               events.UstawWarunki("GuidZdarzenia='{" + source.Identifier.GuidId.ToString() + "}'");
             }
-            if (event1.LiczbaZdarzen != 1)
+            if (events.LiczbaZdarzen != 1)
             {
                resultValidation.Add(new KDFAppServicesException(KDFAbsencesResources.ErrorReadingEvent, source));
                return resultValidation;
             }
             try
             {
-               var mxEvent = event1[0];
+               var mxEvent = events[0];
                // An empty guid lets the COM object choose the identity of the new absence;
                // otherwise the given guid is used.
                if (guid == Guid.Empty)
@@ -851,7 +851,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                listBalanceType.Add(eventType.BalanceType);
 
          Dictionary<IIdentifier, IBalanceEmployee> balanceBefore = null;
-         Dictionary<IKDFEmployee, List<IBalanceEmployee>> balanceEmployee1 = null;
+         Dictionary<IKDFEmployee, List<IBalanceEmployee>> balanceAfter = null;
          if (!resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployeesReadOnlyDatabase(out balanceBefore, employee,
                                                                                                             listBalanceType, ARRAY_ID_KDF_EVENT_CLASS_ALL, BalnaceDate)))
             return resultValidation;
@@ -866,7 +866,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
                try
                {
-                  if (!resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(com, out balanceEmployee1, new IKDFEmployee[] { source.Employee }, listBalanceType, ARRAY_ID_KDF_EVENT_CLASS_ALL, BalnaceDate)))
+                  if (!resultValidation.Check(FKDFEmployeeEvents.GetEmployeeEventBalanceForEmployees(com, out balanceAfter, new IKDFEmployee[] { source.Employee }, listBalanceType, ARRAY_ID_KDF_EVENT_CLASS_ALL, BalnaceDate)))
                      return resultValidation;
                }
                #region Catch
@@ -884,11 +884,11 @@ namespace Cyvetro.Kadry.KDFAppServices
          #endregion
          try
          {
-            if (balanceEmployee1 != null && balanceEmployee1.Count == 1)
+            if (balanceAfter != null && balanceAfter.Count == 1)
             {
                balance = new List<IBalanceEmployee>();
-               foreach (var el in balanceEmployee1.Keys)
-                  foreach (var l in balanceEmployee1[el])
+               foreach (var el in balanceAfter.Keys)
+                  foreach (var l in balanceAfter[el])
                   {
                      if (balanceBefore.ContainsKey(l.Type.Identifier) && balanceBefore[l.Type.Identifier] != null && ((BalanceEmployee)balanceBefore[l.Type.Identifier]).CompareTo(l) == 1) // nowy saldo pracownika, troche tu nadmierna weryfikacja
                      {

@@ -379,17 +379,17 @@ namespace Cyvetro.Kadry.KDFAppServices
         public static IResult GetKDFEmployees(out List<IKDFEmployee> employees, DateTime date, params EEmployeeType[] types)
         {   
             employees = null;
-            DREnumerable<KDFEmployee> e;
-            IResult res = GetKDFEmployees(out e, date, types);
+            DREnumerable<KDFEmployee> records;
+            IResult res = GetKDFEmployees(out records, date, types);
             if (res.Success)
             {
                 employees = new List<IKDFEmployee>();
-                if (e != null)
-                using (e)
+                if (records != null)
+                using (records)
                 {
-                    foreach (KDFEmployee ee in e)
+                    foreach (KDFEmployee record in records)
                     {
-                        employees.Add(ee);
+                        employees.Add(record);
                     }
                 }
             }
@@ -560,9 +560,9 @@ namespace Cyvetro.Kadry.KDFAppServices
             {
                 using (KDFAppCOMObjectScope kdf = new KDFAppCOMObjectScope())
                 {
-                    MxKdPracownicy logs = kdf.KDFirm.Pracownicy;
+                    MxKdPracownicy pracownicy = kdf.KDFirm.Pracownicy;
 
-                    logs.UstawWarunki(string.Format("IdPracownika={0}", Employee.Identifier.IntId));
+                    pracownicy.UstawWarunki(string.Format("IdPracownika={0}", Employee.Identifier.IntId));
 
                     // The time of day is dropped because HR values apply to whole days, e.g. 2.5
                     // 14:30 becomes 2.5 00:00.
@@ -572,19 +572,19 @@ namespace Cyvetro.Kadry.KDFAppServices
 
                     // Writes only when exactly one employee and exactly one appraisal element
                     // match; otherwise nothing is changed and the result still reports success.
-                    if (logs.LiczbaPracownikow == 1)
+                    if (pracownicy.LiczbaPracownikow == 1)
                     {
-                        MxKdDaneKadrowe ocenaOkresowaEpmty = logs[0].DaneKadrowe;
-                        ocenaOkresowaEpmty.DataObowiazywania(begDate, endDate);
-                        ocenaOkresowaEpmty.UstawWarunki(string.Format("IdElementu='{0}'", ID_ELEMENT_OCENA_OKRESOWA));
-                        if (ocenaOkresowaEpmty.LiczbaElementow == 1)
+                        MxKdDaneKadrowe ocenaOkresowa = pracownicy[0].DaneKadrowe;
+                        ocenaOkresowa.DataObowiazywania(begDate, endDate);
+                        ocenaOkresowa.UstawWarunki(string.Format("IdElementu='{0}'", ID_ELEMENT_OCENA_OKRESOWA));
+                        if (ocenaOkresowa.LiczbaElementow == 1)
                         {
                             // Allows the value to be edited even in a period that is already
                             // closed.
-                            ocenaOkresowaEpmty.EdycjaDanychWZamknietymOkresie = true;
-                            IMxKdElement el = ocenaOkresowaEpmty[0];
+                            ocenaOkresowa.EdycjaDanychWZamknietymOkresie = true;
+                            IMxKdElement el = ocenaOkresowa[0];
 
-                            long liczba = ocenaOkresowaEpmty.get_LiczbaWartosci(el, 0); //powinno byc 1, jak jest 0 to bedzie dodawanie
+                            long liczba = ocenaOkresowa.get_LiczbaWartosci(el, 0); //powinno byc 1, jak jest 0 to bedzie dodawanie
                             MxKdWartoscKadrowaZgrupowana pojedynczaOcena = null;
                             // With more than one value, the first is removed when it starts inside
                             // the new range, or else is ended on the day before begDate; every
@@ -592,10 +592,10 @@ namespace Cyvetro.Kadry.KDFAppServices
                             if (liczba > 1)
                             {
                                 //have to remove
-                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.get_WartoscKadrowa(el, 0, 0);
+                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowa.get_WartoscKadrowa(el, 0, 0);
                                 if (pojedynczaOcena.DataObowiazywaniaOd >= begDate)
                                 {
-                                    ocenaOkresowaEpmty.UsunWartoscKadrowa(el, 0, 0);
+                                    ocenaOkresowa.UsunWartoscKadrowa(el, 0, 0);
                                 }
                                 else
                                 {//move date out one day
@@ -603,19 +603,19 @@ namespace Cyvetro.Kadry.KDFAppServices
                                 }
                                 for (int i = 1; i < liczba; i++)
                                 {//remove if any other
-                                    ocenaOkresowaEpmty.UsunWartoscKadrowa(el, 0, i);
+                                    ocenaOkresowa.UsunWartoscKadrowa(el, 0, i);
                                 }
-                                liczba = ocenaOkresowaEpmty.get_LiczbaWartosci(el, 0);
+                                liczba = ocenaOkresowa.get_LiczbaWartosci(el, 0);
                             }
                             // The single remaining value is overwritten, or a new value is added
                             // for the given range.
                             if (liczba == 1)
                             {                                
-                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.get_WartoscKadrowa(el, 0, 0);                               
+                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowa.get_WartoscKadrowa(el, 0, 0);                               
                             }
                             else
                             {                                
-                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowaEpmty.DodajWartoscKadrowa(0, 0, begDate, endDate);                                
+                                pojedynczaOcena = (MxKdWartoscKadrowaZgrupowana)ocenaOkresowa.DodajWartoscKadrowa(0, 0, begDate, endDate);                                
                             }
 
                             // Slot 0 holds the numeric score, slot 1 a dictionary choice and slot
@@ -636,7 +636,7 @@ namespace Cyvetro.Kadry.KDFAppServices
                                     break;
                                 }
                             }
-                            ocenaOkresowaEpmty.ZapiszZmiany();                            
+                            ocenaOkresowa.ZapiszZmiany();                            
                         }
                     }
                 }

@@ -112,17 +112,17 @@ namespace Cyvetro.Kadry.KDFAppServices
         {
           if (item is Cyvetro.Common.Interfaces.IAbsence)
           {
-            Cyvetro.Common.Interfaces.IAbsence alu = (Cyvetro.Common.Interfaces.IAbsence)item;
+            Cyvetro.Common.Interfaces.IAbsence absence = (Cyvetro.Common.Interfaces.IAbsence)item;
             // Only absences marked exactly Modified are sent. Their own current Status is passed
             // as the target state. The returned state is copied back and the item is marked
             // Updated, so saving the same set again does not resend it.
-            if (alu.DataState == DataState.Modified)
+            if (absence.DataState == DataState.Modified)
             {
               Cyvetro.Common.Interfaces.IAbsence newState;
-              if (!res.Check(FKDFAbsences.ChangeAbsenceState(out newState, alu, alu.Status)))
+              if (!res.Check(FKDFAbsences.ChangeAbsenceState(out newState, absence, absence.Status)))
                 return res;
-              alu.CopyFrom(newState);
-              alu.DataState = DataState.Updated;
+              absence.CopyFrom(newState);
+              absence.DataState = DataState.Updated;
             }
           }
         }

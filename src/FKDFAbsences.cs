@@ -353,13 +353,13 @@ namespace Cyvetro.Kadry.KDFAppServices
       /// <summary>
       ///  NOTE: Method used in to get single Absence from notification event which has no type
       /// </summary>
-      internal static IResult GetAbsence(out IAbsence absence, EmployeeEvent id) //  NOTE: method used in Notification 
+      internal static IResult GetAbsence(out IAbsence absence, EmployeeEvent employeeEvent) //  NOTE: method used in Notification 
       {
          List<IAbsence> absences = null;
          CResult result = new CResult("GetAbsences");
          try
          {
-            result.Check(FKDFEmployeeEvents._GetEmployeeEvents<Absence, IAbsence>(out absences, null, new IIdentifier[] { id.Identifier }, null, null,
+            result.Check(FKDFEmployeeEvents._GetEmployeeEvents<Absence, IAbsence>(out absences, null, new IIdentifier[] { employeeEvent.Identifier }, null, null,
                                                                                   ARRAY_ID_KDF_EVENT_CLASS_ALL, DateTime.MinValue, DateTime.MaxValue, false, false, false, true));
          }
          catch (Exception exception)
@@ -372,8 +372,8 @@ namespace Cyvetro.Kadry.KDFAppServices
          if ((absences != null) && (absences.Count == 1))
          {
             absence = absences[0];
-            absence.Status = id.Status;
-            absence.Days = id.Days;
+            absence.Status = employeeEvent.Status;
+            absence.Days = employeeEvent.Days;
          }
          else
             absence = null;

@@ -76,13 +76,13 @@ namespace Cyvetro.Kadry.KDFAppServices
 		private static BoolLock m_Initialized
 		{
 			get { return FKDFAppServices.m_SessionData.m_Initialized; }
-			set { FKDFAppServices.m_SessionData.m_Initialized = (BoolLock) value; }
+			set { FKDFAppServices.m_SessionData.m_Initialized = value; }
 		}
 
 		private static bool m_Initializing
 		{
 			get { return FKDFAppServices.m_SessionData.m_Initializing; }
-			set { FKDFAppServices.m_SessionData.m_Initializing = (bool) value; }
+			set { FKDFAppServices.m_SessionData.m_Initializing = value; }
 		}
 		#endregion
 
@@ -106,11 +106,11 @@ namespace Cyvetro.Kadry.KDFAppServices
 				// The lock is taken on the session's BoolLock instance, so two sessions never
 				// block each other. m_Initializing stops re-entry from a call made during
 				// initialization on the same thread, because the monitor is re-entrant.
-				lock ((object) FKDFAppServices.m_Initialized)
+				lock (FKDFAppServices.m_Initialized)
 				{
 					// A repeated call while initialized or initializing returns an empty,
 					// successful result and does not run setup again.
-					if (FKDFAppServices.m_Initializing || (bool) FKDFAppServices.m_Initialized)
+					if (FKDFAppServices.m_Initializing || FKDFAppServices.m_Initialized)
 						return res;
 					try
 					{
@@ -124,9 +124,9 @@ namespace Cyvetro.Kadry.KDFAppServices
 							return res;
 						if (!res.Check(FKDFAppServices._InitializeOwnedServices()))
 							return res;
-						if (!res.Check((IResult) FPerformanceCounters.Initialize()))
+						if (!res.Check(FPerformanceCounters.Initialize()))
 							return res;
-						((ObjectLock<bool>) FKDFAppServices.m_Initialized).State = true;
+						FKDFAppServices.m_Initialized.State = true;
 					}
 					finally
 					{
@@ -170,9 +170,9 @@ namespace Cyvetro.Kadry.KDFAppServices
 			CResult res = CResult.New(ResultName(nameof (Deinitialize)));
 			try
 			{
-				lock ((object) FKDFAppServices.m_Initialized)
+				lock (FKDFAppServices.m_Initialized)
 				{
-					if (FKDFAppServices.m_Initializing || !(bool) FKDFAppServices.m_Initialized)
+					if (FKDFAppServices.m_Initializing || !FKDFAppServices.m_Initialized)
 						return res;
 					try
 					{
@@ -181,9 +181,9 @@ namespace Cyvetro.Kadry.KDFAppServices
 							return res;
 						if (!res.Check(FKDFEmployeeEvents.Deinitialize()))
 							return res;
-						if (!res.Check((IResult) FPerformanceCounters.Deinitialize()))
+						if (!res.Check(FPerformanceCounters.Deinitialize()))
 							return res;
-						((ObjectLock<bool>) FKDFAppServices.m_Initialized).State = false;
+						FKDFAppServices.m_Initialized.State = false;
 						// -1 means the KDF state is unknown, so the next KDFExists read checks the
 						// database and licence again.
 						m_SessionData.m_IsKDFExist = -1;
@@ -209,7 +209,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 			// session id, and the application has reached at least the Prepared state.
 			if (!FCommonServer.CurrentSessionOpened || m_SessionData.m_SessionId == null || FApplication.State < ApplicationState.Prepared)
 			{
-				res.Add((Exception) new KDFAppServicesException(KDFAppServicesResources.KDFAppServicesInstanceNotOpened));
+				res.Add(new KDFAppServicesException(KDFAppServicesResources.KDFAppServicesInstanceNotOpened));
 				return res;
 			}
 
@@ -224,11 +224,11 @@ namespace Cyvetro.Kadry.KDFAppServices
 		                                    bool setDefaultSession)
 		{
 			CResult res = SCTParamsValidator.Validate(nameof (EnterInstance),
-			                                          (IParamValidator) new CParamValidator("moduleName", (object) moduleName,
+			                                          new CParamValidator("moduleName", moduleName,
 			                                                  !string.IsNullOrEmpty(moduleName)),
-			                                          (IParamValidator) new CParamValidator("moduleId", (object) moduleId,
+			                                          new CParamValidator("moduleId", moduleId,
 			                                                  !string.IsNullOrEmpty(moduleId)),
-			                                          (IParamValidator) new CParamValidator("configId", (object) configId,
+			                                          new CParamValidator("configId", configId,
 				                                          !string.IsNullOrEmpty(configId)));
 			if (!res)
 				return res;
@@ -308,7 +308,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 					return res;
 				// ExitInstance refuses to proceed while a company is open, so CloseFirm must come
 				// first. The session is closed last, after the services and modules are shut down.
-				if (!res.Check(FKDFAppServices.CheckNoFirmOpened()) || !res.Check((IResult) FKDFAppServices.Deinitialize()))
+				if (!res.Check(FKDFAppServices.CheckNoFirmOpened()) || !res.Check(FKDFAppServices.Deinitialize()))
 					return res;
 				if (unityContainer != null && unityContainer.IsRegistered<IModulesExtender>())
 				{
@@ -357,17 +357,17 @@ namespace Cyvetro.Kadry.KDFAppServices
 		public static IResult GetServiceModulesToLoad(out IEnumerable<IModuleToLoad> modulesToLoad)
 		{
 			CResult res = SCTParamsValidator.Validate(nameof (GetServiceModulesToLoad), new IParamValidator[0]);
-			modulesToLoad = (IEnumerable<IModuleToLoad>) null;
+			modulesToLoad = null;
 			try
 			{
 				List<IModuleToLoad> moduleToLoad = new List<IModuleToLoad>();
 				Assembly executingAssembly = Assembly.GetExecutingAssembly();
 				// The install module is given the version of the executing assembly, so it has to
 				// ship with the same version number as this one.
-				string str = ", Version = " + (object) executingAssembly.GetName().Version +
+				string str = ", Version = " + executingAssembly.GetName().Version +
 					        ", Culture = neutral, PublicKeytoken = 94f0c0fc2739de1f";
-				moduleToLoad.Add((IModuleToLoad) new CModuleToLoad(new AssemblyName("Cyvetro.Modules.KDFAppServicesInstall" + str), true));
-				modulesToLoad = (IEnumerable<IModuleToLoad>) moduleToLoad;
+				moduleToLoad.Add(new CModuleToLoad(new AssemblyName("Cyvetro.Modules.KDFAppServicesInstall" + str), true));
+				modulesToLoad = moduleToLoad;
 			}
 			catch (Exception ex)
 			{
@@ -402,7 +402,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 		private static IResult _CompleteModuleList(out IEnumerable<IModuleToLoad> externalModules)
 		{
 			CResult cresult = new CResult("CompleteModuleList");
-			externalModules = (IEnumerable<IModuleToLoad>) null;
+			externalModules = null;
 			try
 			{
 				List<IModuleToLoad> internalModules = new List<IModuleToLoad>();
@@ -410,21 +410,21 @@ namespace Cyvetro.Kadry.KDFAppServices
 				// leaves externalModules null. A handler that returns a null list adds nothing.
 				foreach (EventHandlerOutTyped<List<IModuleToLoad>> eventHandlerOutTyped in FKDFAppServices._moduleHandler)
 				{
-					List<IModuleToLoad> moduleToLoad = (List<IModuleToLoad>) null;
+					List<IModuleToLoad> moduleToLoad = null;
 					if (cresult.Add(eventHandlerOutTyped(out moduleToLoad)).Error)
-						return (IResult) cresult;
+						return cresult;
 					if (moduleToLoad != null)
-						internalModules.AddRange((IEnumerable<IModuleToLoad>) moduleToLoad);
+						internalModules.AddRange(moduleToLoad);
 				}
 
-				externalModules = (IEnumerable<IModuleToLoad>) internalModules;
+				externalModules = internalModules;
 			}
 			catch (Exception ex)
 			{
 				cresult.Add(ex);
 			}
 
-			return (IResult) cresult;
+			return cresult;
 		}
 
 		public static bool IsFirmOpened()
@@ -445,7 +445,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 			// Entered state that FCompany.OpenCompany produces.
 			if (FApplication.State != ApplicationState.Entered)
 			{
-				res.Add((Exception) new KDFAppServicesException(KDFAppServicesResources.FirmIsNotOpened));
+				res.Add(new KDFAppServicesException(KDFAppServicesResources.FirmIsNotOpened));
 				return res;
 			}
 
@@ -466,14 +466,14 @@ namespace Cyvetro.Kadry.KDFAppServices
 		public static IResult OpenFirm(string serverName, string databaseName, string appUserName, string appUserPwd,
 		                               bool appUserInteg)
 		{
-			return FKDFAppServices.OpenFirm(serverName, databaseName, (string) null, (string) null, false, (string) null,
-			                                (string) null, false, appUserName, appUserPwd, appUserInteg);
+			return FKDFAppServices.OpenFirm(serverName, databaseName, null, null, false, null,
+			                                null, false, appUserName, appUserPwd, appUserInteg);
 		}
 
         private static IResult EncryptString(string toCode, out string coded)
         {
             CResult res = SCTParamsValidator.Validate(nameof(EncryptString), 
-                                                      new CParamValidator(nameof(toCode), (object) toCode, !string.IsNullOrEmpty(toCode)));
+                                                      new CParamValidator(nameof(toCode), toCode, !string.IsNullOrEmpty(toCode)));
             coded = toCode;
             if (!res)
                 return res;
@@ -498,10 +498,10 @@ namespace Cyvetro.Kadry.KDFAppServices
 		{
             CResult res =
                 SCTParamsValidator.Validate(ResultName(nameof(OpenFirm)),
-                                            new CParamValidator(nameof(serverName), (object) serverName, null),
-                                            new CParamValidator(nameof(databaseName), (object) databaseName, null),
-                                            new CParamValidator(nameof(appUserName), (object) appUserName, null),
-                                            new CParamValidator(nameof(appUserPwd), (object) appUserPwd, null));
+                                            new CParamValidator(nameof(serverName), serverName, null),
+                                            new CParamValidator(nameof(databaseName), databaseName, null),
+                                            new CParamValidator(nameof(appUserName), appUserName, null),
+                                            new CParamValidator(nameof(appUserPwd), appUserPwd, null));
             if (!res || 
                 !res.Check(CheckInstanceEntered()) ||
                 !res.Check(KDFAppCOMServer.FKDFAppCOMServer.CheckNoFirmOpened()))
@@ -553,7 +553,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 		                               bool dbUserInteg, string dbAdminName, string dbAdminPwd, bool dbAdminInteg,
 		                               string appUserName, string appUserPwd, bool appUserInteg)
 		{
-			CResult res = SCTParamsValidator.Validate(ResultName(nameof (OpenFirm)), new CParamValidator("serverName", (object) serverName, (object[]) null), new CParamValidator("databaseName", (object) databaseName, (object[]) null), new CParamValidator("appUserName", (object) appUserName, (object[]) null), new CParamValidator("appUserPwd", (object) appUserPwd, (object[]) null));
+			CResult res = SCTParamsValidator.Validate(ResultName(nameof (OpenFirm)), new CParamValidator("serverName", serverName, null), new CParamValidator("databaseName", databaseName, null), new CParamValidator("appUserName", appUserName, null), new CParamValidator("appUserPwd", appUserPwd, null));
 			if (!res || !res.Check(FKDFAppServices.CheckInstanceEntered()) || !res.Check(FKDFAppServices.CheckNoFirmOpened()))
 				return res;
 			try
@@ -669,7 +669,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 				return res;
 			if (!FLoginService.IsAnyUserLoggedIn())
 			{
-				res.Add((Exception) new KDFAppServicesException(KDFAppServicesResources.KDFAppServicesUserIsNotLoggedOn));
+				res.Add(new KDFAppServicesException(KDFAppServicesResources.KDFAppServicesUserIsNotLoggedOn));
 				return res;
 			}
 
@@ -900,7 +900,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 
 		    public void Deinitialize()
 		    {
-			    ((ObjectLock<bool>) m_Initialized).State = false;
+			    m_Initialized.State = false;
 		    }
 
 	        public bool m_Initializing;

@@ -254,10 +254,10 @@ namespace Cyvetro.Kadry.KDFAppServices
 				// The session name joins the module id and the current local time in its default
 				// string form, so two entries in the same second from one module get the same
 				// name.
-				string session1 = moduleId + DateTime.Now;
+				string sessionName = moduleId + DateTime.Now;
 				string sessionOwnerTag;
 
-				if (!res.Check(FCommonServer.OpenSession(session1, allowGUI, out sessionOwnerTag)))
+				if (!res.Check(FCommonServer.OpenSession(sessionName, allowGUI, out sessionOwnerTag)))
 					return res;
 
 				m_SessionData.m_SessionOwnerTag = sessionOwnerTag;
@@ -340,18 +340,18 @@ namespace Cyvetro.Kadry.KDFAppServices
 		                               ", Culture = neutral, PublicKeytoken = 94f0c0fc2739de1f";
 		    string verModuleFullName = ", Version = " + Cyvetro.Modules.Versions.CyvetroVersionsModule.GetVersion() +
 		                               ", Culture = neutral, PublicKeytoken = 0caf12c287a8ddfa";
-			List<IModuleToLoad> l = new List<IModuleToLoad>();
-			IList<IModuleToLoad> ml;
-			SCTUtility.Verify(FModules.GetCoreCMNModulesToLoad(out ml));
-			l.AddRange(ml);
-			l.Add(new CModuleToLoad(new AssemblyName("Symfonia.Modules.DALPlugin.MSSQL" + cmnModuleFullName), true));
-			l.Add(new CModuleToLoad(new AssemblyName("Symfonia.Modules.Login" + cmnModuleFullName), true));
-			l.Add(new CModuleToLoad(new AssemblyName("Cyvetro.Modules.Versions" + verModuleFullName), true));
+			List<IModuleToLoad> modules = new List<IModuleToLoad>();
+			IList<IModuleToLoad> coreModules;
+			SCTUtility.Verify(FModules.GetCoreCMNModulesToLoad(out coreModules));
+			modules.AddRange(coreModules);
+			modules.Add(new CModuleToLoad(new AssemblyName("Symfonia.Modules.DALPlugin.MSSQL" + cmnModuleFullName), true));
+			modules.Add(new CModuleToLoad(new AssemblyName("Symfonia.Modules.Login" + cmnModuleFullName), true));
+			modules.Add(new CModuleToLoad(new AssemblyName("Cyvetro.Modules.Versions" + verModuleFullName), true));
 			SCTUtility.Verify(GetServiceModulesToLoad(out modulesToLoad));
-			l.AddRange(modulesToLoad);
+			modules.AddRange(modulesToLoad);
 			SCTUtility.Verify(FKDFAppServices._CompleteModuleList(out modulesToLoad));
-			l.AddRange(modulesToLoad);
-			modulesToLoad = l;
+			modules.AddRange(modulesToLoad);
+			modulesToLoad = modules;
 		}
 
 		public static IResult GetServiceModulesToLoad(out IEnumerable<IModuleToLoad> modulesToLoad)
@@ -360,14 +360,14 @@ namespace Cyvetro.Kadry.KDFAppServices
 			modulesToLoad = null;
 			try
 			{
-				List<IModuleToLoad> moduleToLoad = new List<IModuleToLoad>();
+				List<IModuleToLoad> modules = new List<IModuleToLoad>();
 				Assembly executingAssembly = Assembly.GetExecutingAssembly();
 				// The install module is given the version of the executing assembly, so it has to
 				// ship with the same version number as this one.
-				string str = ", Version = " + executingAssembly.GetName().Version +
+				string moduleFullName = ", Version = " + executingAssembly.GetName().Version +
 					        ", Culture = neutral, PublicKeytoken = 94f0c0fc2739de1f";
-				moduleToLoad.Add(new CModuleToLoad(new AssemblyName("Cyvetro.Modules.KDFAppServicesInstall" + str), true));
-				modulesToLoad = moduleToLoad;
+				modules.Add(new CModuleToLoad(new AssemblyName("Cyvetro.Modules.KDFAppServicesInstall" + moduleFullName), true));
+				modulesToLoad = modules;
 			}
 			catch (Exception ex)
 			{
@@ -408,13 +408,13 @@ namespace Cyvetro.Kadry.KDFAppServices
 				List<IModuleToLoad> internalModules = new List<IModuleToLoad>();
 				// Handlers run in the order they subscribed. The first error stops collection and
 				// leaves externalModules null. A handler that returns a null list adds nothing.
-				foreach (EventHandlerOutTyped<List<IModuleToLoad>> eventHandlerOutTyped in FKDFAppServices._moduleHandler)
+				foreach (EventHandlerOutTyped<List<IModuleToLoad>> handler in FKDFAppServices._moduleHandler)
 				{
-					List<IModuleToLoad> moduleToLoad = null;
-					if (cresult.Add(eventHandlerOutTyped(out moduleToLoad)).Error)
+					List<IModuleToLoad> handlerModules = null;
+					if (cresult.Add(handler(out handlerModules)).Error)
 						return cresult;
-					if (moduleToLoad != null)
-						internalModules.AddRange(moduleToLoad);
+					if (handlerModules != null)
+						internalModules.AddRange(handlerModules);
 				}
 
 				externalModules = internalModules;

@@ -9,8 +9,8 @@ using System.Collections.Generic;
     public static class FKDFAppNotifications
     {
         /// <summary>
-        /// Context key for action broadcasts; must match the strings in Initialize, Deinitialize
-        /// and NotifyKDFAppAction.
+        /// Context key for action broadcasts, used by Initialize, Deinitialize and
+        /// NotifyKDFAppAction.
         /// </summary>
         private const string GE_CHANGED_GLOBAL_CONTEXT_KEY = "FKDFAppNotifications_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}";
         /// <summary>
@@ -107,16 +107,16 @@ using System.Collections.Generic;
                             return (IResult)result;
                         // Both keys share one handler, which tells actions and registrations apart
                         // by which payload is non-null.
-                        SCTUtility.Verify(FContext.SubscribeForValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
-                        SCTUtility.Verify(FContext.SubscribeForValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.SubscribeForValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.SubscribeForValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
                         FKDFAppNotifications.m_Initialized.State = true;
                     }
                     catch (Exception ex)
                     {
                         result.Add(ex);
                         // Rolls back every subscription so a later call can retry from scratch.
-                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
-                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
                         FApplication.FirmLoggedOn -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOn);
                         FApplication.FirmLoggedOff -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOff);
                     }
@@ -146,8 +146,8 @@ using System.Collections.Generic;
                     try
                     {
                         FKDFAppNotifications.m_Initializing = true;
-                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
-                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), "FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+                        SCTUtility.Verify(FContext.UnSubscribeFromValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
                         FApplication.FirmLoggedOn -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOn);
                         FApplication.FirmLoggedOff -= new ResultEventHandler<EventArgs>(FKDFAppNotifications.FApplication_FirmLoggedOff);
                         FKDFAppNotifications.m_SessionData.Deinitialize();
@@ -213,7 +213,7 @@ using System.Collections.Generic;
             List<NotificationValue> notificationList;
             // Reads the whole history from MinValue, so replaying register/unregister in order
             // rebuilds the current set.
-            if (!cresult.Check((IResult)FNotifications.ReadValues("NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}", "FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", SCTDateTime.MinValue, out notificationList)))
+            if (!cresult.Check((IResult)FNotifications.ReadValues("NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}", GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, SCTDateTime.MinValue, out notificationList)))
                 return (IResult)cresult;
 
             // Replaced only after a successful read; on failure the previous list stays in place.
@@ -235,7 +235,7 @@ using System.Collections.Generic;
 
             // Goes to the registration key; other sessions add the name in
             // FGlobalContext_GlobalContextEvent.
-            CResult.Verify(FContext.SetValue("FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, true), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, true), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
             return (IResult)cresult;
         }
@@ -246,7 +246,7 @@ using System.Collections.Generic;
             if (!cresult || !cresult.Check(FKDFAppNotifications.Initialize()))
                 return (IResult)cresult;
 
-            CResult.Verify(FContext.SetValue("FKDFAppNotifications_Registration_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, false), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, false), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
             return (IResult)cresult;
         }
@@ -315,7 +315,7 @@ using System.Collections.Generic;
             if (FKDFAppNotifications.m_SessionData.m_HRModulesWorking == null || FKDFAppNotifications.m_SessionData.m_HRModulesWorking.Count == 0)
                 return (IResult)cresult;
 
-            CResult.Verify(FContext.SetValue("FKDFAppNotifications_GlobalContextEvent{C25C85BD-03F0-4fb1-947F-CFF3D4FE769C}", (object)new KDFAppActionDataCMN(par, DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_KEY, (object)new KDFAppActionDataCMN(par, DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
             return (IResult)cresult;
         }

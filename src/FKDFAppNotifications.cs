@@ -33,7 +33,7 @@ using System.Collections.Generic;
                 if (sessionData == null)
                 {
                     sessionData = new FKDFAppNotifications.SessionData();
-                    FCommonServer.CurrentSession[typeName] = (object)sessionData;
+                    FCommonServer.CurrentSession[typeName] = sessionData;
                 }
                 return sessionData;
             }
@@ -87,8 +87,8 @@ using System.Collections.Generic;
                 {
                     // m_Initializing stops re-entry when a handler invoked below calls back into
                     // Initialize on the same thread.
-                    if (FKDFAppNotifications.m_Initializing || (bool)FKDFAppNotifications.m_Initialized)
-                        return (IResult)result;
+                    if (FKDFAppNotifications.m_Initializing || FKDFAppNotifications.m_Initialized)
+                        return result;
                     try
                     {
                         FKDFAppNotifications.m_Initializing = true;
@@ -103,8 +103,8 @@ using System.Collections.Generic;
                         // so registrations are read now. On failure this returns early without
                         // setting m_Initialized; the handlers above are removed first, so a retry
                         // does not attach them twice.
-                        if (FApplication.State == ApplicationState.FirmLoggedOn && !result.Check((IResult)FKDFAppNotifications.FApplication_FirmLoggedOn((object)null, EventArgs.Empty)))
-                            return (IResult)result;
+                        if (FApplication.State == ApplicationState.FirmLoggedOn && !result.Check(FKDFAppNotifications.FApplication_FirmLoggedOn(null, EventArgs.Empty)))
+                            return result;
                         // Both keys share one handler, which tells actions and registrations apart
                         // by which payload is non-null.
                         SCTUtility.Verify(FContext.SubscribeForValueChanges(new ContextChangedEvHandler(FKDFAppNotifications.FGlobalContext_GlobalContextEvent), GE_CHANGED_GLOBAL_CONTEXT_KEY, "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
@@ -131,7 +131,7 @@ using System.Collections.Generic;
                 result.Add(ex);
             }
 
-            return (IResult)result;
+            return result;
         }
 
         internal static IResult Deinitialize()
@@ -141,8 +141,8 @@ using System.Collections.Generic;
             {
                 lock (FKDFAppNotifications.m_Initialized)
                 {
-                    if (FKDFAppNotifications.m_Initializing || !(bool)FKDFAppNotifications.m_Initialized)
-                        return (IResult)cresult;
+                    if (FKDFAppNotifications.m_Initializing || !FKDFAppNotifications.m_Initialized)
+                        return cresult;
                     try
                     {
                         FKDFAppNotifications.m_Initializing = true;
@@ -162,14 +162,14 @@ using System.Collections.Generic;
             {
                 cresult.Add(ex);
             }
-            return (IResult)cresult;
+            return cresult;
         }
 
         private static IResult FApplication_FirmLoggedOn(object sender, EventArgs args)
         {
             CResult cresult = CResult.New("FApplication_FirmLoggedOn");
             cresult.Check(FKDFAppNotifications.ReadHRModulesRegistrations());
-            return (IResult)cresult;
+            return cresult;
         }
 
         private static IResult FApplication_FirmLoggedOff(object sender, EventArgs args)
@@ -177,8 +177,8 @@ using System.Collections.Generic;
             CResult cresult = CResult.New("FApplication_FirmLoggedOff");
             // Clearing the list makes NotifyKDFAppAction send nothing until the next logon
             // rebuilds it.
-            FKDFAppNotifications.m_SessionData.m_HRModulesWorking = (List<string>)null;
-            return (IResult)cresult;
+            FKDFAppNotifications.m_SessionData.m_HRModulesWorking = null;
+            return cresult;
         }
 
         private static void UpdateHRModuleRegistration(KDFAppActionDataCMN gcv)
@@ -213,8 +213,8 @@ using System.Collections.Generic;
             List<NotificationValue> notificationList;
             // Reads the whole history from MinValue, so replaying register/unregister in order
             // rebuilds the current set.
-            if (!cresult.Check((IResult)FNotifications.ReadValues("NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}", GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, SCTDateTime.MinValue, out notificationList)))
-                return (IResult)cresult;
+            if (!cresult.Check(FNotifications.ReadValues("NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}", GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, SCTDateTime.MinValue, out notificationList)))
+                return cresult;
 
             // Replaced only after a successful read; on failure the previous list stays in place.
             FKDFAppNotifications.m_SessionData.m_HRModulesWorking = new List<string>();
@@ -224,31 +224,31 @@ using System.Collections.Generic;
                 if (notificationValue.Value != null && notificationValue.Value is KDFAppActionDataCMN)
                     FKDFAppNotifications.UpdateHRModuleRegistration(notificationValue.Value as KDFAppActionDataCMN);
             }
-            return (IResult)cresult;
+            return cresult;
         }
 
         public static IResult RegisterHRModule(string name)
         {
             CResult cresult = CResult.New("RegisterHRModule");
             if (!cresult || !cresult.Check(FKDFAppNotifications.Initialize()))
-                return (IResult)cresult;
+                return cresult;
 
             // Goes to the registration key; other sessions add the name in
             // FGlobalContext_GlobalContextEvent.
-            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, true), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, true), DataChangeType.DataChanged, null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
-            return (IResult)cresult;
+            return cresult;
         }
 
         public static IResult UnregisterHRModule(string name)
         {
             CResult cresult = CResult.New("UnregisterHRModule");
             if (!cresult || !cresult.Check(FKDFAppNotifications.Initialize()))
-                return (IResult)cresult;
+                return cresult;
 
-            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, (object)new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, false), DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_REGISTRATION_KEY, new KDFAppActionDataCMN(new KDFAppRegistration(FKDFAppNotifications.s_HRModuleRegistration, name, false), DataChangeType.DataChanged, null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
-            return (IResult)cresult;
+            return cresult;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ using System.Collections.Generic;
             {
                 if (notificationValue.Value is KDFAppActionDataCMN)
                 {
-                    KDFAppActionDataCMN gcv = (KDFAppActionDataCMN)(notificationValue.Value as KDFAppActionDataCMN);
+                    KDFAppActionDataCMN gcv = notificationValue.Value as KDFAppActionDataCMN;
                     if (gcv != null)
                     {
                         // An exception in a handler is swallowed, and the later handlers and the
@@ -287,7 +287,7 @@ using System.Collections.Generic;
                             {
                                 try
                                 {
-                                    handler((KDFAppActionData)gcv.dane);
+                                    handler(gcv.dane);
                                 }
                                 catch
                                 {
@@ -307,17 +307,17 @@ using System.Collections.Generic;
         {
             CResult cresult = SCTParamsValidator.Validate("NotifyKDFAppAction", new IParamValidator[1]
             {
-        (IParamValidator) new CParamValidator("KDFAppActionData", (object) par, (IValidationAttribute[]) null)
+        new CParamValidator("KDFAppActionData", par, (IValidationAttribute[]) null)
             });
             if (!cresult || !cresult.Check(FKDFAppNotifications.Initialize()))
-                return (IResult)cresult;
+                return cresult;
             // Returns success without broadcasting when no module is registered.
             if (FKDFAppNotifications.m_SessionData.m_HRModulesWorking == null || FKDFAppNotifications.m_SessionData.m_HRModulesWorking.Count == 0)
-                return (IResult)cresult;
+                return cresult;
 
-            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_KEY, (object)new KDFAppActionDataCMN(par, DataChangeType.DataChanged, (RemoteNotificationInformation)null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
+            CResult.Verify(FContext.SetValue(GE_CHANGED_GLOBAL_CONTEXT_KEY, new KDFAppActionDataCMN(par, DataChangeType.DataChanged, null), "NotifCtx_{DE6E730D-27D6-4705-A0BA-6E898780CEB2}"));
 
-            return (IResult)cresult;
+            return cresult;
         }
 
         /// <summary>
@@ -328,12 +328,12 @@ using System.Collections.Generic;
             CResult cresult = CResult.New("IsClientNototifyKDFApplication");
             jestKlient = false;
             if (!cresult || !cresult.Check(FKDFAppNotifications.Initialize()))
-                return (IResult)cresult;
+                return cresult;
 
             if (FKDFAppNotifications.m_SessionData.m_HRModulesWorking == null || FKDFAppNotifications.m_SessionData.m_HRModulesWorking.Count == 0)
-                return (IResult)cresult;
+                return cresult;
             jestKlient = true;
-            return (IResult)cresult;
+            return cresult;
         }
 
         private class SessionData
@@ -351,7 +351,7 @@ using System.Collections.Generic;
             {
                 // This clears the session's list and does not read this instance's field, though
                 // both normally refer to the same object.
-                FKDFAppNotifications.m_SessionData.m_HRModulesWorking = (List<string>)null;
+                FKDFAppNotifications.m_SessionData.m_HRModulesWorking = null;
                 this.m_Initialized.State = false;
             }
         }

@@ -34,7 +34,7 @@ using Symfonia.Common.Defs;
           IKDFPeriodAndEmployee PeriodEmploy,
           DateTime dt)
         {
-            this.m_PeriodAndEmploy = (IKDFPeriodAndEmployee)new PeriodAndEmploy(PeriodEmploy);
+            this.m_PeriodAndEmploy = new PeriodAndEmploy(PeriodEmploy);
             this.m_Action = action;
             this.m_DateTime = dt;
         }
@@ -69,7 +69,7 @@ using Symfonia.Common.Defs;
           EmployeeEvent oldEmployeeEvent,
           DateTime dt)
         {
-            this.m_Employee = (KDFEmployee)null;
+            this.m_Employee = null;
             this.m_Action = action;
             this.m_DateTime = dt;
             this.m_EmployeeEvent = EmployeeEvent;
@@ -81,7 +81,7 @@ using Symfonia.Common.Defs;
             this.m_Action = action;
             // Narrows the employee IntId to uint, so a negative id wraps around; for example -1
             // becomes 4294967295.
-            this.m_Employee = new KDFEmployee((uint)hrval.idEmployee.IntId, (IIdentifier)CIdentifier.Empty);
+            this.m_Employee = new KDFEmployee((uint)hrval.idEmployee.IntId, CIdentifier.Empty);
             this.m_HrValue = hrval;
             this.m_DateTime = dt;
         }
@@ -107,13 +107,13 @@ using Symfonia.Common.Defs;
         private void CopyFrom(KDFAppActionData ap)
         {
             if (ap.Employee != null)
-                this.m_Employee = new KDFEmployee((IKDFEmployee)ap.Employee);
+                this.m_Employee = new KDFEmployee(ap.Employee);
             if (ap.EmployeeEvent != null)
-                this.m_EmployeeEvent = new EmployeeEvent((IEmployeeEvent)ap.EmployeeEvent);
+                this.m_EmployeeEvent = new EmployeeEvent(ap.EmployeeEvent);
             if (ap.EmployeeEventOld != null)
-                this.m_EmployeeEventOld = new EmployeeEvent((IEmployeeEvent)ap.EmployeeEventOld);
+                this.m_EmployeeEventOld = new EmployeeEvent(ap.EmployeeEventOld);
             if (ap.PeriodAndEmployee != null)
-                this.m_PeriodAndEmploy = (IKDFPeriodAndEmployee)new PeriodAndEmploy(ap.PeriodAndEmployee);
+                this.m_PeriodAndEmploy = new PeriodAndEmploy(ap.PeriodAndEmployee);
             // Action and both dates are always copied, including DateTime2, which no constructor
             // sets.
             this.m_Action = ap.Action;

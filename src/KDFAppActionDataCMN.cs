@@ -18,8 +18,8 @@ namespace Cyvetro.Kadry.KDFAppServices
         public KDFAppActionDataCMN(DataChangedEventArgs args)
           : base(args)
         {
-            this.m_dane = (KDFAppActionData)null;
-            this.m_reg = (KDFAppRegistration)null;
+            this.m_dane = null;
+            this.m_reg = null;
         }
 
         /// <summary>
@@ -27,19 +27,19 @@ namespace Cyvetro.Kadry.KDFAppServices
         /// a module registration.
         /// </summary>
         public KDFAppActionDataCMN(KDFAppActionData dane, DataChangeType dcht, RemoteNotificationInformation remoteNotification)
-          : base((IIdentifier)CIdentifier.Empty, dcht, remoteNotification)
+          : base(CIdentifier.Empty, dcht, remoteNotification)
         {
             this.m_dane = dane;
-            this.m_reg = (KDFAppRegistration)null;
+            this.m_reg = null;
         }
 
         /// <summary>
         /// Carries a module registration; dane stays null so no KDF handler is invoked for it.
         /// </summary>
         public KDFAppActionDataCMN(KDFAppRegistration registrat, DataChangeType dcht, RemoteNotificationInformation remoteNotification)
-          : base((IIdentifier)CIdentifier.Empty, dcht, remoteNotification)
+          : base(CIdentifier.Empty, dcht, remoteNotification)
         {
-            this.m_dane = (KDFAppActionData)null;
+            this.m_dane = null;
             this.m_reg = registrat;
         }
 

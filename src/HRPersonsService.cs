@@ -139,7 +139,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
 
         /// <summary>
-        /// Pobierz listê osób.
+        /// Pobierz listę osób.
         /// </summary>
         public static IResult GetPersons(out List<IHRPerson> persons)
         {
@@ -159,9 +159,9 @@ namespace Cyvetro.Kadry.KDFAppServices
                     if (!kdfEmployees.ContainsKey(kdfEmployee.IdSC.GuidId))
                         kdfEmployees.Add(kdfEmployee.IdSC.GuidId, kdfEmployee);
                 #endregion Pobierz pracowników KDF
-                #region Pobierz powi¹zania pracowników i osób
+                #region Pobierz powiązania pracowników i osób
                 Dictionary<Guid, Guid> employeePersonIdDictionary = new Dictionary<Guid, Guid>();
-                //pobierz powi¹zania
+                //pobierz powiązania
                 DSSubjects.EmployeesDataTable et = new DSSubjects.EmployeesDataTable();
                 List<IResultColumn> cols = new List<IResultColumn>(new IResultColumn[]
                     { 
@@ -185,9 +185,9 @@ namespace Cyvetro.Kadry.KDFAppServices
                         if (!employeePersonIdDictionary.ContainsKey(personGuidId))
                             employeePersonIdDictionary.Add(personGuidId, employeeGuidId);
                     }
-                #endregion Pobierz powi¹zania pracowników i osób
+                #endregion Pobierz powiązania pracowników i osób
                 #region Pobierz osoby
-                //pobierz listê osób
+                //pobierz listę osób
                 DREnumerable<CPerson> drep;
                 if (result.Check(FPersons.GetPersons(out drep, null)).Error)
                     return result;
@@ -218,7 +218,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             try
             {
                 IPerson cperson = null;
-                //pobierz osobê
+                //pobierz osobę
                 result.Add(FPersons.GetPerson(personID, out cperson));
                 // The employee is not loaded here; HRPerson fetches it later when it is first
                 // read.
@@ -233,7 +233,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         }
 
         /// <summary>
-        /// Pobierz osobê i powi¹zanego pracownika z modu³u KDF
+        /// Pobierz osobę i powiązanego pracownika z modułu KDF
         /// </summary>
         public static IResult GetEmployeePerson(out IKDFEmployee employee, IIdentifier personID)
         {
@@ -241,16 +241,16 @@ namespace Cyvetro.Kadry.KDFAppServices
             employee = null;
             try
             {
-                // jeœli nie ma licencji na KDF nie ma ani pracowników ani pensji...
+                // jeśli nie ma licencji na KDF nie ma ani pracowników ani pensji...
                 if (!FKDFAppServices.KDFExists)
                     return result;
                 IPerson cperson = null;
-                //pobierz osobê
+                //pobierz osobę
                 result.Add(FPersons.GetPerson(personID, out cperson));
                 if (cperson != null)
                 {
                     List<IEmployee> cemployees = null;
-                    //znajdŸ IEmployee
+                    //znajdź IEmployee
                     result.Add(FEmployees.GetPersonEmployeesList(personID, out cemployees));
                     if (cemployees != null && cemployees.Count > 0)
                     {

@@ -1,11 +1,11 @@
 namespace Cyvetro.Kadry.KDFAppServices {
     /// <summary>
-    ///   Klasa zasobu ci¹gów znaków o silnych parametrach, dla wyszukiwania zlokalizowanych ci¹gów znaków itd.
+    ///   Klasa zasobu ciągów znaków o silnych parametrach, dla wyszukiwania zlokalizowanych ciągów znaków itd.
     /// </summary>
-    // Ta klasa zosta³a wygenerowana automatycznie przez klasê StronglyTypedResourceBuilder
-    // za pomoc¹ narzêdzia, takiego jak ResGen lub Visual Studio.
-    // Aby dodaæ lub usun¹æ element, nale¿y edytowaæ plik .ResX, a nastêpnie ponownie uruchomiæ narzêdzie ResGen
-    // z opcj¹ /str lub przebudowaæ projekt programu VS.
+    // Ta klasa została wygenerowana automatycznie przez klasę StronglyTypedResourceBuilder
+    // za pomocą narzędzia, takiego jak ResGen lub Visual Studio.
+    // Aby dodać lub usunąć element, należy edytować plik .ResX, a następnie ponownie uruchomić narzędzie ResGen
+    // z opcją /str lub przebudować projekt programu VS.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -20,7 +20,7 @@ namespace Cyvetro.Kadry.KDFAppServices {
         }
         
         /// <summary>
-        ///   Zwraca buforowan¹ instancjê ResourceManager u¿ywan¹ przez t¹ klasê.
+        ///   Zwraca buforowaną instancję ResourceManager używaną przez tą klasę.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
@@ -34,8 +34,8 @@ namespace Cyvetro.Kadry.KDFAppServices {
         }
         
         /// <summary>
-        ///   Przes³ania bie¿¹c¹ w¹tkow¹ wartoœæ w³aœciwoœci CurrentUICulture dla wszystkich
-        ///   przypadków przeszukiwania zasobów za pomoc¹ tej klasy ci¹gów znaków o silnych parametrach.
+        ///   Przesłania bieżącą wątkową wartość właściwości CurrentUICulture dla wszystkich
+        ///   przypadków przeszukiwania zasobów za pomocą tej klasy ciągów znaków o silnych parametrach.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {

@@ -33,7 +33,7 @@ namespace Cyvetro.Kadry.KDFAppCOMServer
 		{
 			get
 			{
-				SessionData data = (SessionData)FCommonServer.CurrentSession.GetData<SessionData>(TypeName);
+				SessionData data = FCommonServer.CurrentSession.GetData<SessionData>(TypeName);
 				if (data == null)
 				{
 					data = new SessionData();

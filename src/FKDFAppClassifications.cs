@@ -1460,16 +1460,16 @@ namespace Cyvetro.Kadry.KDFAppServices
 				Symfonia.Common.DAL.DALMaker.MoveAttrs2ExtendedProp(mDataSet);
 
 				KDFDataSet.RCPDataTable dtRCP = mDataSet.RCP;
-				KDFDataSet.VV_PRACOWNICYDataTable idPracownika = mDataSet.VV_PRACOWNICY;
+				KDFDataSet.VV_PRACOWNICYDataTable pracTable = mDataSet.VV_PRACOWNICY;
 
-				List<IResultColumn> resCols = CDALRequest.GetResCols(dtRCP, idPracownika);
+				List<IResultColumn> resCols = CDALRequest.GetResCols(dtRCP, pracTable);
 				foreach (IResultColumn rcol in resCols)
 				{
 					rcol.Alias = rcol.Table.TableName + "_" + rcol.Column.ColumnName;
 				}
 
 				List<IJoinCriteria> joins = new List<IJoinCriteria>();
-				joins.Add(new CJoinCriteria(dtRCP.pracownikColumn, idPracownika.idpracownikaColumn, SSJoinType.jtLeft));
+				joins.Add(new CJoinCriteria(dtRCP.pracownikColumn, pracTable.idpracownikaColumn, SSJoinType.jtLeft));
 
 				List<ICondition> conds = new List<ICondition>();
 				conds.Add(DALMaker.MakeIdentifierCondition(idRCP, dtRCP.idColumn, dtRCP.GuidColumn));
@@ -1492,7 +1492,7 @@ namespace Cyvetro.Kadry.KDFAppServices
 				}
 
 				DataRow drJoinRead = dt.Rows[0];
-				classifValues[Id_Dimension_Employee] = drJoinRead[idPracownika.TableName + "_" + idPracownika.guidColumn.ColumnName];
+				classifValues[Id_Dimension_Employee] = drJoinRead[pracTable.TableName + "_" + pracTable.guidColumn.ColumnName];
 				// The minute count is the raw stored exit value minus the raw stored entry value,
 				// cast to int; no unit conversion is applied, unlike the TimeSpan-based count in
 				// SaveRCPRecordWithClassifValues.

@@ -85,7 +85,7 @@ namespace Cyvetro.Kadry.KDFAppServices
             
             // Replaces the element id from the base read with an int id and Guid from the RCP
             // columns; a DBNull in either throws InvalidCastException.
-            ElementId = new CIdentifier((int)dbReader[rcpPrefix + RCPTable.idColumn?.ToString()], (Guid)dbReader[rcpPrefix + RCPTable.GuidColumn?.ToString()]);
+            ElementId = new CIdentifier((int)dbReader[rcpPrefix + RCPTable.idColumn.ColumnName], (Guid)dbReader[rcpPrefix + RCPTable.GuidColumn.ColumnName]);
 
             m_RCP = new CKDFRcpEntry();
 

@@ -86,8 +86,7 @@ namespace Cyvetro.Kadry.KDFAppServices
         {
             while (dbReader.Read())
             {
-                // TCreateType derives from TClassifValues, so the cast never yields null.
-                TClassifValues cv = new TCreateType() as TClassifValues;
+                TClassifValues cv = new TCreateType();
 
                 cv.Classification = Classification;
 

@@ -146,8 +146,7 @@ namespace Cyvetro.Kadry.KDFAppServices {
         /// </summary>
         public static DateTime Data(int dni) {
             if (dni <= ALIGNMENT) return DateTime.MinValue;
-            DateTime czas = DateTime.MinValue;
-            return czas.AddDays(dni - ALIGNMENT);
+            return DateTime.MinValue.AddDays(dni - ALIGNMENT);
         }
         /// <summary>
         /// Inverse of LiczbaMinut. The day part must exceed ALIGNMENT or the whole value reads as
